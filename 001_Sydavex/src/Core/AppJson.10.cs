@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.Text.Json.Nodes;
+using System.Text.Json.Serialization;
+
+namespace Sydavex.Core;
+
+[JsonSourceGenerationOptions(
+    PropertyNamingPolicy = JsonKnownNamingPolicy.SnakeCaseLower,
+    NumberHandling = JsonNumberHandling.AllowReadingFromString)]
+[JsonSerializable(typeof(ApiResult))]
+[JsonSerializable(typeof(LoginResponse))]
+[JsonSerializable(typeof(ProfileResponse))]
+[JsonSerializable(typeof(HeartbeatResponse))]
+[JsonSerializable(typeof(DashboardResponse))]
+[JsonSerializable(typeof(LicensePayload))]
+[JsonSerializable(typeof(TenantCert))]
+[JsonSerializable(typeof(CatalogResponse))]
+[JsonSerializable(typeof(PosOrder))]
+[JsonSerializable(typeof(PosShift))]
+[JsonSerializable(typeof(Sydavex.Core.Payments.DriverInfo))]
+[JsonSerializable(typeof(LocalSettings))]
+[JsonSerializable(typeof(Dictionary<string, string>))]
+[JsonSerializable(typeof(JsonObject))]
+[JsonSerializable(typeof(JsonNode))]
+public partial class AppJson : JsonSerializerContext { }

@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using System.Text.Json;
+using System.Text.Json.Nodes;
+using System.Text.Json.Serialization;
+using Sydavex.Core.Payments;
+
+namespace Sydavex.Core;
+
+[JsonSourceGenerationOptions(
+    PropertyNamingPolicy = JsonKnownNamingPolicy.SnakeCaseLower,
+    NumberHandling = JsonNumberHandling.AllowReadingFromString,
+    DefaultIgnoreCondition = JsonIgnoreCondition.Never,
+    WriteIndented = false)]
+[JsonSerializable(typeof(ApiResult))]
+[JsonSerializable(typeof(LoginResponse))]
+[JsonSerializable(typeof(ProfileResponse))]
+[JsonSerializable(typeof(HeartbeatResponse))]
+[JsonSerializable(typeof(DashboardResponse))]
+[JsonSerializable(typeof(LicensePayload))]
+[JsonSerializable(typeof(TenantCert))]
+[JsonSerializable(typeof(CatalogResponse))]
+[JsonSerializable(typeof(PosOrder))]
+[JsonSerializable(typeof(PosShift))]
+[JsonSerializable(typeof(DriverInfo))]
+[JsonSerializable(typeof(LocalSettings))]
+[JsonSerializable(typeof(Dictionary<string, string>))]
+[JsonSerializable(typeof(JsonObject))]
+[JsonSerializable(typeof(JsonNode))]
+public partial class AppJson : JsonSerializerContext
+{
+}
