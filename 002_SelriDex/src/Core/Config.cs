@@ -88,6 +88,8 @@ public sealed class VisionConfig
     public List<TableZone> Zones { get; set; } = new();
     public VisionOptions Options { get; set; } = new();
     public EngineChoice? EngineChoice { get; set; }
+    /// <summary>Where ONVIF discovery sends its probe: the WS-Discovery multicast group unless set.</summary>
+    public string DiscoveryAddress { get; set; } = "239.255.255.250:3702";
 }
 
 public static class ConfigStore

@@ -16,7 +16,7 @@ public static class License
 
     public sealed record LicenseInfo(SubscriptionState State, long ExpiresAt, long GraceUntil, string Reason)
     {
-        public bool Works => State is SubscriptionState.Active or SubscriptionState.Warn or SubscriptionState.Grace;
+        public bool Works => State is SubscriptionState.Active or SubscriptionState.Ending or SubscriptionState.Grace;
     }
 
     private static (DateTime, LicenseInfo)? _cache;
@@ -92,7 +92,7 @@ public static class License
         var grace = til + GraceDays * 86400L;
         // With til=T: Active up to T-7 days, Warn up to T, Grace up to T+7 days, then Expired.
         var state = nowS <= til - WarnDays * 86400L ? SubscriptionState.Active
-            : nowS <= til ? SubscriptionState.Warn
+            : nowS <= til ? SubscriptionState.Ending
             : nowS <= grace ? SubscriptionState.Grace : SubscriptionState.Expired;
         return new(state, til, grace, "");
     }

@@ -110,3 +110,49 @@ public sealed class PoseModel(string engine) : YoloModel("yolo11n-pose.onnx", en
         return Nms(raw, p => p.Box, p => p.Conf);
     }
 }
+
+/// <summary>
+/// COCO object detector (yolo11n.onnx): the dishes and the belongings left on a table. Output is
+/// column-major like the pose model's: rows 0–3 hold the box, rows 4.. one score per class.
+/// </summary>
+public sealed class ObjectModel(string engine) : YoloModel("yolo11n.onnx", engine)
+{
+    private static readonly string[] Names =
+    [
+        "person", "bicycle", "car", "motorcycle", "airplane", "bus", "train", "truck", "boat", "traffic light",
+        "fire hydrant", "stop sign", "parking meter", "bench", "bird", "cat", "dog", "horse", "sheep", "cow",
+        "elephant", "bear", "zebra", "giraffe", "backpack", "umbrella", "handbag", "tie", "suitcase", "frisbee",
+        "skis", "snowboard", "sports ball", "kite", "baseball bat", "baseball glove", "skateboard", "surfboard", "tennis racket", "bottle",
+        "wine glass", "cup", "fork", "knife", "spoon", "bowl", "banana", "apple", "sandwich", "orange",
+        "broccoli", "carrot", "hot dog", "pizza", "donut", "cake", "chair", "couch", "potted plant", "bed",
+        "dining table", "toilet", "tv", "laptop", "mouse", "remote", "keyboard", "cell phone", "microwave", "oven",
+        "toaster", "sink", "refrigerator", "book", "clock", "vase", "scissors", "teddy bear", "hair drier", "toothbrush",
+    ];
+
+    /// <summary>Bottle to bowl (39–45) and the foods (46–55): what is left on a table to clear.</summary>
+    public static bool IsDish(int c) => c is >= 39 and <= 55;
+
+    /// <summary>Backpack, umbrella, handbag, suitcase, laptop, cell phone and book: what a guest may forget.</summary>
+    public static bool IsBelonging(int c) => c is 24 or 25 or 26 or 28 or 63 or 67 or 73;
+
+    public List<Thing> Detect(Img image, float minConf)
+    {
+        var (data, A, n, lb) = Run(image);                       // rows=A (4+classes), cols=n
+        float V(int a, int i) => data[a * n + i];
+        var raw = new List<Thing>();
+        for (var i = 0; i < n; i++)
+        {
+            // The candidate's class is its best score.
+            int best = 4;
+            for (var a = 5; a < A; a++) if (V(a, i) > V(best, i)) best = a;
+            var conf = V(best, i);
+            if (conf < minConf) continue;
+            var cx = V(0, i); var cy = V(1, i); var bw = V(2, i); var bh = V(3, i);
+            var box = new Box(lb.X(cx - bw / 2), lb.Y(cy - bh / 2), lb.X(cx + bw / 2), lb.Y(cy + bh / 2));
+            var c = best - 4;
+            raw.Add(new Thing(c, c < Names.Length ? Names[c] : c.ToString(), box, conf));
+        }
+        // Overlapping boxes of different classes are both kept: a cup stands on a plate.
+        return Nms(raw, t => t.Box, t => t.Conf, group: t => t.Class);
+    }
+}

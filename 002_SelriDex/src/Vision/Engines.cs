@@ -24,7 +24,12 @@ public static class Engines
     /// </summary>
     public static string Folder(string engine) => engine.StartsWith("openvino") ? "openvino" : "dml";
     public static bool Installed(string engine) =>
-        File.Exists(Path.Combine(Paths.App, "engines", Folder(engine), "onnxruntime.dll"));
+        (OperatingSystem.IsWindows() || Folder(engine) == "dml") && File.Exists(Path.Combine(Dir(engine), Lib));
+
+    // Off Windows the CPU runtime that the OnnxRuntime package ships is the one engine.
+    private static readonly string Lib = OperatingSystem.IsWindows() ? "onnxruntime.dll" : OperatingSystem.IsMacOS() ? "libonnxruntime.dylib" : "libonnxruntime.so";
+    private static string Dir(string engine) => OperatingSystem.IsWindows() ? Path.Combine(Paths.App, "engines", Folder(engine))
+        : new[] { Path.Combine(Paths.App, "runtimes", RuntimeInformation.RuntimeIdentifier, "native"), Paths.App }.FirstOrDefault(d => File.Exists(Path.Combine(d, Lib))) ?? Paths.App;
 
     /// <summary>Installed engines, best priority first.</summary>
     public static List<string> Candidates()
@@ -37,7 +42,7 @@ public static class Engines
         }
         if (Installed("dml"))  // DirectML handles GPU and CPU inside its own runtime
         {
-            list.Add("dml");
+            if (OperatingSystem.IsWindows()) list.Add("dml");
             list.Add("cpu");
         }
         return list;
@@ -48,18 +53,18 @@ public static class Engines
         // First call wins: once native libraries may have loaded from one folder, switching
         // folders in the same process is ignored.
         if (_nativeDir != null) return;
-        var dir = Path.Combine(Paths.App, "engines", Folder(engine));
+        var dir = Dir(engine);
         _nativeDir = dir;
         Active = engine;
         // Both the DLL search directory and PATH are pointed at the engine folder so dependent
         // native DLLs loaded by onnxruntime.dll resolve there too.
-        SetDllDirectoryW(dir);
-        Environment.SetEnvironmentVariable("PATH", dir + ";" + Environment.GetEnvironmentVariable("PATH"));
+        if (OperatingSystem.IsWindows()) SetDllDirectoryW(dir);
+        Environment.SetEnvironmentVariable("PATH", dir + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
         // Only onnxruntime imports are redirected; returning zero lets every other library use the
         // default search.
         NativeLibrary.SetDllImportResolver(typeof(InferenceSession).Assembly, (name, _, _) =>
             name.StartsWith("onnxruntime", StringComparison.OrdinalIgnoreCase)
-                ? NativeLibrary.Load(Path.Combine(dir, name.EndsWith(".dll", StringComparison.OrdinalIgnoreCase) ? name : name + ".dll"))
+                ? NativeLibrary.Load(Path.Combine(dir, !OperatingSystem.IsWindows() ? Lib : name.EndsWith(".dll", StringComparison.OrdinalIgnoreCase) ? name : name + ".dll"))
                 : nint.Zero);
     }
 
