@@ -51,11 +51,20 @@ public sealed class Service : IDisposable
         _proc.ErrorDataReceived += (_, _) => { };
         _proc.BeginOutputReadLine(); _proc.BeginErrorReadLine();
         Http.BaseAddress = new Uri($"http://127.0.0.1:{Port}");
+        await Healthy();
+        return this;
+    }
+
+    public int Pid => _proc!.Id;
+
+    /// <summary>Waits for the service on Port to answer /api/health.</summary>
+    public async Task Healthy()
+    {
         for (var i = 0; i < 100; i++)
         {
-            try { if ((await Http.GetAsync("/api/health")).IsSuccessStatusCode) return this; }
+            try { if ((await Http.GetAsync("/api/health")).IsSuccessStatusCode) return; }
             catch (HttpRequestException) { }
-            if (_proc.HasExited) throw new InvalidOperationException($"service exited with {_proc.ExitCode}");
+            if (_proc is { HasExited: true } && i == 0 && _proc.ExitCode != 0) throw new InvalidOperationException($"service exited with {_proc.ExitCode}");
             await Task.Delay(200);
         }
         throw new TimeoutException("service did not answer /api/health");

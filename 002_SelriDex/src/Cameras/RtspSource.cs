@@ -133,7 +133,7 @@ public sealed class RtspSource : CameraSource
         // A local video plays in real time and loops, as a camera would.
         else if (live) a.AddRange(["-re", "-stream_loop", "-1"]);
         a.AddRange(["-i", url, "-an"]);
-        a.AddRange(live ? ["-vf", "fps=2"] : ["-frames:v", "1"]);
+        a.AddRange(live ? ["-r", "2"] : ["-frames:v", "1"]);
         a.AddRange(["-f", "image2pipe", "-c:v", "bmp", "-pix_fmt", "bgr24", "pipe:1"]);
         foreach (var x in a) psi.ArgumentList.Add(x);
         return psi;
