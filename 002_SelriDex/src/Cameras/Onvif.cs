@@ -63,7 +63,7 @@ public static class Onvif
     /// <summary>The camera's media profiles; throws "unauthorized" when the camera refuses the user.</summary>
     public static async Task<List<OnvifProfile>> Profiles(string address, string user, string password, CancellationToken ct)
     {
-        if (!System.Uri.TryCreate(address, UriKind.Absolute, out var device))
+        if (!System.Uri.TryCreate(address, UriKind.Absolute, out var device) || !device.Scheme.StartsWith("http"))
             device = new Uri($"http://{address}/onvif/device_service");
         using var http = new HttpClient { Timeout = TimeSpan.FromSeconds(8) };
 
@@ -114,7 +114,7 @@ public static class Onvif
         if (user != "")
         {
             var nonce = RandomNumberGenerator.GetBytes(16);
-            var created = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss.fffZ");
+            var created = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss.fffZ", System.Globalization.CultureInfo.InvariantCulture);
             var digest = SHA1.HashData([.. nonce, .. Encoding.UTF8.GetBytes(created + password)]);
             security = $"""
                 <s:Header><wsse:Security xmlns:wsse="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd" xmlns:wsu="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd" s:mustUnderstand="1"><wsse:UsernameToken><wsse:Username>{SecurityElement(user)}</wsse:Username><wsse:Password Type="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-username-token-profile-1.0#PasswordDigest">{Convert.ToBase64String(digest)}</wsse:Password><wsse:Nonce EncodingType="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-soap-message-security-1.0#Base64Binary">{Convert.ToBase64String(nonce)}</wsse:Nonce><wsu:Created>{created}</wsu:Created></wsse:UsernameToken></wsse:Security></s:Header>
