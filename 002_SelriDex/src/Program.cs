@@ -72,7 +72,9 @@ app.MapGet("/api/stream", async (HttpContext c, CancellationToken ct) =>
         {
             // The snapshot is written first so a client that has just connected sees the current
             // state without waiting.
-            await c.Response.WriteAsync($"data: {StateHub.Json}\n\n", ct);
+            // The state JSON is indented: every one of its lines needs its own "data:" prefix, or
+            // a browser's EventSource keeps only the first line.
+            await c.Response.WriteAsync($"data: {StateHub.Json.Replace("\n", "\ndata: ")}\n\n", ct);
             await c.Response.Body.FlushAsync(ct);
             // This returns on a state change or after 15 seconds, whichever comes first, so idle
             // connections still get a frame.
