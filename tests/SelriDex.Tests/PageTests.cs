@@ -90,11 +90,8 @@ public class PageTests
     public async Task CallerThatIsNotLocalNeedsTheWaiterKey()
     {
         // The test server gives a request no remote address, so the service sees a caller from
-        // elsewhere. Its static paths read these variables once, so they are set before it starts.
-        var data = Directory.CreateTempSubdirectory("selridex-test").FullName;
-        Environment.SetEnvironmentVariable("SELRIDEX_DATA", data);
-        Environment.SetEnvironmentVariable("SYDAVEX_DATA", Path.Combine(data, "pos"));
-        File.WriteAllText(Path.Combine(data, "config.json"), """{"waiterKey":"key-1"}""");
+        // elsewhere. In this process the service's data folder is the one the module initializer set.
+        File.WriteAllText(SelriDex.Core.Paths.File("config.json"), """{"waiterKey":"key-1"}""");
         await using (var app = new WebApplicationFactory<Program>())
         {
             var http = app.CreateClient();
@@ -106,6 +103,5 @@ public class PageTests
         }
         // The program's one-instance mutex must be gone before another test starts the service.
         for (var i = 0; i < 100 && Mutex.TryOpenExisting(@"Local\SelriDex", out var m); i++) { m.Dispose(); await Task.Delay(100); }
-        try { Directory.Delete(data, true); } catch { }
     }
 }

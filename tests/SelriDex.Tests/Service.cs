@@ -82,6 +82,15 @@ public sealed class Service : IDisposable
         return psi;
     }
 
+    /// <summary>The service's code run inside the test process reads its data folders once: a temp one.</summary>
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void InProcessData()
+    {
+        var d = Directory.CreateTempSubdirectory("selridex-inproc").FullName;
+        Environment.SetEnvironmentVariable("SELRIDEX_DATA", d);
+        Environment.SetEnvironmentVariable("SYDAVEX_DATA", Path.Combine(d, "pos"));
+    }
+
     public static int FreePort()
     {
         using var l = new TcpListener(IPAddress.Loopback, 0);
