@@ -140,9 +140,9 @@ public static class CallerId
             using var reader = new StreamReader(port.BaseStream, Encoding.Latin1);
             int? line = null;
             while (await reader.ReadLineAsync(ct) is { } text)
-                if (Parse(text, ref line) is var (l, number))
+                if (Parse(text, ref line) is { } found)
                 {
-                    Report(l, number, true);
+                    Report(found.Line, found.Number, true);
                     SetStatus(ct, "call.status.heard", name, Fmt.Time(AppClock.Now));
                 }
         }
