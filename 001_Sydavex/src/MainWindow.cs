@@ -41,11 +41,12 @@ public sealed partial class MainWindow : Window
         Closed += (_, _) =>
         {
             CustomerDisplay.Stop();
-            Telephony.CallerId.Stop();
+            Core.Telephony.CallerId.Stop();
             Support.Stop();
         };
         Support.Recover();
         Loc.Changed += Reload;
+        SyncService.CatalogChanged += () => Catalog.Refresh();
         // Unauthorized may be raised off the UI thread, so the lock screen is queued onto the
         // window's dispatcher.
         Api.Unauthorized += _ => DispatcherQueue.TryEnqueue(() => ShowLocked("revoked"));
@@ -69,14 +70,13 @@ public sealed partial class MainWindow : Window
     public void StartApp()
     {
         SyncService.Start(DispatcherQueue);
-        Payments.CardTerminals.Start(DispatcherQueue);
-        SyncService.CatalogChanged += () => Catalog.Refresh();
+        Core.Payments.CardTerminals.Start(DispatcherQueue);
         Session.RefreshProfile();
         // A kiosk session returns here, so caller ID, phone lines, the customer display and the
         // camera bridge never start in kiosk mode.
         if (Session.Kind == "kiosk") { EnterKiosk(); return; }
-        Telephony.CallerId.Start(DispatcherQueue);
-        Telephony.PhoneLines.Start();
+        Core.Telephony.CallerId.Start(DispatcherQueue);
+        Core.Telephony.PhoneLines.Start();
         Go(typeof(ShellPage));
         CustomerDisplay.Start();
         VisionBridge.Start(DispatcherQueue);
@@ -123,7 +123,7 @@ public sealed partial class MainWindow : Window
     {
         SyncService.Stop();
         CustomerDisplay.Stop();
-        Telephony.CallerId.Stop();
+        Core.Telephony.CallerId.Stop();
         Session.SignOut();
         Go(typeof(LoginPage));
     }

@@ -19,6 +19,99 @@ public sealed class LoginResponse : ProfileResponse
     public string Token { get; set; } = "";
 }
 
+/// <summary>
+/// The signed-in user, the device and the shop, with the server's clock and the signed licence;
+/// /me answers this and a login adds the token to it.
+/// </summary>
+public class ProfileResponse : ApiResult
+{
+    public UserInfo User { get; set; } = new();
+    public DeviceInfo Device { get; set; } = new();
+    public ShopInfo Shop { get; set; } = new();
+    // The server's current time.
+    public string? ServerTime { get; set; }
+    public ServerClock? Clock { get; set; }
+    // The signed license bundle, if sent.
+    public SignedLicense? License { get; set; }
+}
+
+public sealed class UserInfo
+{
+    public string Name { get; set; } = "";
+    public string Role { get; set; } = "";
+    public List<string> Permissions { get; set; } = new();
+}
+
+/// <summary>
+/// This device as the server knows it; a device waits on the pending screen until it is approved.
+/// </summary>
+public sealed class DeviceInfo
+{
+    public int Id { get; set; }
+    public string Name { get; set; } = "";
+    public string Kind { get; set; } = "";
+    public bool Approved { get; set; }
+}
+
+public sealed class ShopInfo
+{
+    public string Name { get; set; } = "";
+    public string Phone { get; set; } = "";
+    public string Address { get; set; } = "";
+    public string? Logo { get; set; }
+    public string Currency { get; set; } = "";
+}
+
+/// <summary>
+/// The server's clock: its time in Unix milliseconds, its IANA time zone and that zone's offset
+/// from UTC in seconds.
+/// </summary>
+public sealed class ServerClock
+{
+    public long ServerMs { get; set; }
+    public string? Timezone { get; set; }
+    public int UtcOffset { get; set; }
+}
+
+/// <summary>
+/// The licence as the server issued it: base64 payload and signature, and the optional
+/// vendor-signed tenant map that names the licence server. The strings are kept verbatim, since
+/// the signatures cover them as sent.
+/// </summary>
+public sealed class SignedLicense
+{
+    public string Payload { get; set; } = "";
+    public string Signature { get; set; } = "";
+    public string? TenantPayload { get; set; }
+    public string? TenantSignature { get; set; }
+}
+
+/// <summary>One order in the server's lists.</summary>
+public sealed class OrderRow
+{
+    public int Id { get; set; }
+    public string Code { get; set; } = "";
+    public string Status { get; set; } = "";
+    public string? StatusText { get; set; }
+    public string Channel { get; set; } = "";
+    public string Type { get; set; } = "";
+    public string? Customer { get; set; }
+    public string? Phone { get; set; }
+    public string? Address { get; set; }
+    public string? TableName { get; set; }
+    public int? TicketNo { get; set; }
+    public long Total { get; set; }
+    public long PaidAmount { get; set; }
+    public string? PaymentStatus { get; set; }
+    public string? PaymentMethod { get; set; }
+    public int ItemsCount { get; set; }
+    public int? CourierId { get; set; }
+    public string? CourierName { get; set; }
+    public bool Acked { get; set; }
+    public string? Note { get; set; }
+    public string? CreatedAt { get; set; }
+}
+
 public sealed class PendingOrder
 {
     public string Code { get; set; } = "";

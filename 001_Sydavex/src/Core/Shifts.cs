@@ -77,9 +77,9 @@ public static class ShiftStore
 
     private static void Push(PosShift s)
     {
-        // The rev is whole seconds from the clock, kept under int.MaxValue, so a later push of the
-        // same shift carries a higher rev.
-        LocalDb.Enqueue(s.Uuid, "shift", (int)(AppClock.Now.Ticks / 10_000_000 % int.MaxValue), JsonSerializer.Serialize(s, AppJson.Default.PosShift));
+        // The rev follows the shift's life, not the clock: the close always outranks the open,
+        // even when the clock steps back in between.
+        LocalDb.Enqueue(s.Uuid, "shift", s.ClosedAt == null ? 1 : 2, JsonSerializer.Serialize(s, AppJson.Default.PosShift));
         SyncService.Kick();
     }
 }
@@ -102,10 +102,10 @@ public static class Pricing
         // Tax and service are both taken on the discounted amount, not on each other. With taxable
         // 800 and 9% tax, Tax is 72.
         o.Tax = Round((decimal)taxable * r.TaxPercent / 100);
-        o.Service = r.ServiceOn.Contains(o.Type) ? Round((decimal)taxable * r.ServicePercent / 100) : 0;
+        o.Service = r.ServiceOn?.Contains(o.Type) == true ? Round((decimal)taxable * r.ServicePercent / 100) : 0;
         // "item" bills every unit; otherwise one fee per order.
         o.Packaging = 0;
-        if (r.PackagingFee > 0 && o.Items.Count > 0 && r.PackagingOn.Contains(o.Type))
+        if (r.PackagingFee > 0 && o.Items.Count > 0 && r.PackagingOn?.Contains(o.Type) == true)
             o.Packaging = r.PackagingMode == "item" ? r.PackagingFee * o.ItemsCount : r.PackagingFee;
         // Non-delivery orders always carry zero delivery, even if a figure was stored earlier.
         if (o.Type != "delivery") o.Delivery = 0;

@@ -5,8 +5,6 @@ using Microsoft.UI.Dispatching;
 
 namespace Sydavex.Core;
 
-public enum ConnState { Unknown, Online, Offline }
-
 public static class SyncService {
     static readonly SemaphoreSlim Gate = new(1, 1);
     static DispatcherQueue? _ui;

@@ -107,7 +107,7 @@ public sealed partial class PosViewModel : ObservableObject
     /// <summary>Restates which card terminal new charges go to.</summary>
     public void RefreshTerminal()
     {
-        var t = Payments.CardTerminals.Active;
+        var t = Core.Payments.CardTerminals.Active;
         TerminalText = t is not null ? Loc.T("pos.terminal_fixed", t.Name) : Loc.T("pos.terminal_mobile");
     }
 
