@@ -1,0 +1,63 @@
+// Generated part of MessagePage.xaml: committed because the XAML compiler can't run on Linux (see README).
+namespace Sydavex.Views;
+
+partial class MessagePage :
+    global::Microsoft.UI.Xaml.Controls.Page,
+    global::Microsoft.UI.Xaml.Markup.IComponentConnector
+{
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
+    private global::Microsoft.UI.Xaml.Controls.Border IconBox;
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
+    private global::Microsoft.UI.Xaml.Controls.TextBlock Eyebrow;
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
+    private global::Microsoft.UI.Xaml.Controls.TextBlock TitleText;
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
+    private global::Microsoft.UI.Xaml.Controls.TextBlock BodyText;
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
+    private global::Microsoft.UI.Xaml.Controls.FontIcon Icon;
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
+    private bool _contentLoaded;
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
+    public void InitializeComponent()
+    {
+        if (_contentLoaded)
+            return;
+        _contentLoaded = true;
+        global::System.Uri resourceLocator = new global::System.Uri("ms-appx:///Views/MessagePage.xaml");
+        global::Microsoft.UI.Xaml.Application.LoadComponent(this, resourceLocator, global::Microsoft.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
+    public void Connect(int connectionId, object target)
+    {
+        switch(connectionId)
+        {
+            case 2:
+                this.IconBox = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.Border>(target);
+                break;
+            case 3:
+                this.Eyebrow = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.TextBlock>(target);
+                break;
+            case 4:
+                this.TitleText = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.TextBlock>(target);
+                break;
+            case 5:
+                this.BodyText = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.TextBlock>(target);
+                break;
+            case 6:
+                this.Icon = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.FontIcon>(target);
+                break;
+        }
+        _contentLoaded = true;
+    }
+
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
+    public global::Microsoft.UI.Xaml.Markup.IComponentConnector GetBindingConnector(int connectionId, object target)
+    {
+        return null;
+    }
+}
