@@ -134,27 +134,26 @@ public static class VisionBridge {
     static async Task PullState(CancellationToken ct) {
         var state = JsonNode.Parse(await Local.GetStringAsync(BaseUrl + "/api/state", ct)) as JsonObject;
         var map = new Dictionary<int, JsonObject>();
-        foreach (var t in J.Arr(state, "tables")) map[J.I(t, "id")] = t;
+        foreach (var t in J.Arr(state, "tables")) map[J.I(t, "table")] = t;
         State = state;
         _status = map;
         _ui?.TryEnqueue(() => Changed?.Invoke());
     }
 
-    // Relays the agent's "left" and "stale" events as alerts; the stored stamp keeps an
-    // event from being shown twice.
+    // Relays the agent's departure events ("left", "left_unpaid", "left_payment_unknown") as
+    // alerts; the stored event id keeps an event from being shown twice.
     static async Task<long> Relay(long last, CancellationToken ct) {
-        var body = await Local.GetStringAsync(BaseUrl + "/api/pos/events", ct);
+        var body = await Local.GetStringAsync(BaseUrl + "/api/events?since=" + last, ct);
         var events = J.Arr(JsonNode.Parse(body) as JsonObject, "events");
         foreach (var e in events) {
-            var at = J.L(e, "at"); if (at <= last) continue;
+            var at = J.L(e, "id"); if (at <= last) continue;
             last = at;
-            var kind = J.S(e, "kind"); if (kind is not ("left" or "stale")) continue;
+            var kind = J.S(e, "kind"); if (kind is not ("left" or "left_unpaid" or "left_payment_unknown")) continue;
             var mark = ReadRelayMark();
             if (at <= mark) continue;
             WriteRelayMark(at);
             var ids = new List<JsonNode?>();
-            if (e["tableIds"] is JsonArray many) ids.AddRange(many);
-            if (e["tableId"] is { } one) ids.Add(one);
+            if (e["tables"] is JsonArray many) ids.AddRange(many);
             var names = string.Join(", ", ids.Select(x => NameOf((int?)x ?? 0)).Distinct());
             _ui?.TryEnqueue(() => Alert?.Invoke(Loc.T("vision.alert." + kind), Loc.T("vision.table", names)));
         }

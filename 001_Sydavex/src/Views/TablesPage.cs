@@ -167,7 +167,7 @@ public sealed partial class TablesPage : Page
         // Needs-clearing and away count as alerts on their own; unpaid and item-left flags add an
         // alert for any status.
         bool vWants = vStatus == "needs_clearing" || vStatus == "away";
-        bool vAlert = vWants || (eye != null && (J.B(eye, "unpaid_alert") || J.B(eye, "item_left")));
+        bool vAlert = vWants || (eye != null && (J.B(eye, "unpaidAlert") || J.B(eye, "itemLeft")));
         StackPanel column = new() { Spacing = 4, HorizontalAlignment = HorizontalAlignment.Center, VerticalAlignment = VerticalAlignment.Center };
         column.Children.Add(new TextBlock { Text = t.Name, FontSize = 28, FontWeight = Microsoft.UI.Text.FontWeights.Bold, HorizontalAlignment = HorizontalAlignment.Center });
         TextBlock status = new()
@@ -182,7 +182,7 @@ public sealed partial class TablesPage : Page
         // shows instead of the camera label.
         if (eye != null && vStatus != "" && vStatus != "occupied")
         {
-            string label = Loc.T("vision.status." + vStatus) + (J.B(eye, "item_left") ? " · " + Loc.T("vision.item_left") : "");
+            string label = Loc.T("vision.status." + vStatus) + (J.B(eye, "itemLeft") ? " · " + Loc.T("vision.item_left") : "");
             column.Children.Add(new TextBlock
             {
                 Text = label,
