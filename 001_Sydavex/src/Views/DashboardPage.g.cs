@@ -242,7 +242,6 @@ namespace Sydavex.Views
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::WinRT.WinRTExposedType(typeof(global::WinRT.SydavexVtableClasses.Sydavex_Views_DashboardPage_DashboardPage_obj27_BindingsWinRTTypeDetails))]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IDataTemplateExtension")]
         private class DashboardPage_obj12_Bindings :
             global::Microsoft.UI.Xaml.IDataTemplateExtension,
@@ -471,7 +470,6 @@ namespace Sydavex.Views
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IDataTemplateExtension")]
-        [global::WinRT.WinRTExposedType(typeof(global::WinRT.SydavexVtableClasses.Sydavex_Views_DashboardPage_DashboardPage_obj27_BindingsWinRTTypeDetails))]
         private class DashboardPage_obj20_Bindings :
             global::Microsoft.UI.Xaml.IDataTemplateExtension,
             global::Microsoft.UI.Xaml.Markup.IDataTemplateComponent,
@@ -668,7 +666,6 @@ namespace Sydavex.Views
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::WinRT.WinRTExposedType(typeof(global::WinRT.SydavexVtableClasses.Sydavex_Views_DashboardPage_DashboardPage_obj27_BindingsWinRTTypeDetails))]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IDataTemplateExtension")]
         private class DashboardPage_obj27_Bindings :
             global::Microsoft.UI.Xaml.IDataTemplateExtension,
@@ -851,7 +848,6 @@ namespace Sydavex.Views
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::WinRT.WinRTExposedType(typeof(global::WinRT.SydavexVtableClasses.Sydavex_Views_DashboardPage_DashboardPage_obj27_BindingsWinRTTypeDetails))]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IDataTemplateExtension")]
         private class DashboardPage_obj32_Bindings :
             global::Microsoft.UI.Xaml.IDataTemplateExtension,
@@ -1058,7 +1054,6 @@ namespace Sydavex.Views
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::WinRT.WinRTExposedType(typeof(global::WinRT.SydavexVtableClasses.Sydavex_Views_DashboardPage_DashboardPage_obj27_BindingsWinRTTypeDetails))]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IDataTemplateExtension")]
         private class DashboardPage_obj47_Bindings :
             global::Microsoft.UI.Xaml.IDataTemplateExtension,
@@ -1271,7 +1266,6 @@ namespace Sydavex.Views
 
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::WinRT.WinRTExposedType(typeof(global::WinRT.SydavexVtableClasses.Sydavex_Views_PosPage_PosPage_obj1_BindingsWinRTTypeDetails))]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.Markup.IComponentConnector")]
         private class DashboardPage_obj1_Bindings :
             global::Microsoft.UI.Xaml.Markup.IComponentConnector,

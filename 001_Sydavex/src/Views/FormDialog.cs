@@ -161,6 +161,33 @@ public static class Forms
         ? el
         : new StackPanel { Spacing = 4, Children = { el, Dialogs.Caption(hint) } };
 
+    /// <summary>
+    /// Saves one settings field as the server stores settings: text, a switch as "1"/"0", a number
+    /// in Latin digits. False when a required field is empty or the server refused or could not be
+    /// reached; the reason goes to <paramref name="fail"/> and the log.
+    /// </summary>
+    public static async Task<bool> Save(string section, Field f, object? value, Action<string>? fail = null)
+    {
+        var text = value switch
+        {
+            null => "",
+            bool b => b ? "1" : "0",
+            IFormattable n => n.ToString(null, CultureInfo.InvariantCulture),
+            _ => value.ToString() ?? "",
+        };
+        var error = f.Required && text.Trim() == "" ? Loc.T("form.required", Loc.T(f.LabelKey)) : null;
+        if (error is null)
+            try
+            {
+                await Api.Raw(System.Net.Http.HttpMethod.Post, "/settings", new JsonObject { [f.Key] = text });
+                return true;
+            }
+            catch (Exception e) when (e is ApiException or OfflineException) { error = e.Message; }
+        Log.Write($"settings {section}.{f.Key}: {error}");
+        fail?.Invoke(error);
+        return false;
+    }
+
     /// Options helper for build-time-known enums.
     public static IReadOnlyList<(string, string)> Choices(string prefix, params string[] values) => values.Select(v => (v, Loc.T(prefix + v))).ToList();
 }

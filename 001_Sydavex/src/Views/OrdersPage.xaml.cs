@@ -417,7 +417,7 @@ public sealed partial class OrdersPage : Page
         Detail.Children.Add(Dialogs.Caption(
             Core.Loc.T("channel." + Str("channel")) + "  ·  " +
             Core.Loc.T("pos.type." + Str("type")) + "  ·  " +
-            Core.Fmt.Date(Core.Fmt.ParseServer(Str("created_at")), time: true)));
+            Core.Fmt.Date(Core.Fmt.ParseServer(Str("created_at")), withTime: true)));
 
         // الزبون والتوصيل والملاحظة.
         if (Str("customer") != "" || Str("phone") != "")

@@ -204,14 +204,14 @@ public sealed partial class ReportsPage : Page
         split.Children.Add(Card(Loc.T("report.daily"), Charts.Bars(daily.Select((d, i) => (
             i % every == 0 ? Fmt.DayMonth(DateTime.Parse(J.S(d, "date"), CultureInfo.InvariantCulture)) : "",
             (double)J.L(d, "amount"), Fmt.MoneyShort(J.L(d, "amount"))
-        )).ToList())));
+        )).ToList(), 160)));
         var hourly = J.Arr(s, "hourly");
         // The array index is used as the hour label, and every third hour is labelled (0, 3, 6,
         // …). Hours with a zero count show no value text.
         var hc = Card(Loc.T("report.hourly"), Charts.Bars(hourly.Select((h, i) => (
             i % 3 == 0 ? Fmt.Digits(i.ToString(CultureInfo.InvariantCulture)) : "",
             (double)J.L(h, "count"), J.L(h, "count") > 0 ? Fmt.Number(J.L(h, "count")) : ""
-        )).ToList(), tall: true));
+        )).ToList(), 200));
         Grid.SetColumn(hc, 1); split.Children.Add(hc);
         _body.Children.Add(split);
 

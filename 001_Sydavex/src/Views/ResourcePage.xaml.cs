@@ -185,6 +185,16 @@ public sealed partial class ResourcePage : Page
         finally { Busy.IsActive = false; }
     }
 
+    /// <summary>Reload after a change made elsewhere, keeping the pages already loaded, so the
+    /// operator stays where they were in a long list.</summary>
+    public async Task Refresh()
+    {
+        var shown = _page;
+        await Reload();
+        try { while (_spec.Paged is not null && _page < Math.Min(shown, _pages)) AddRows(await LoadPage(_page + 1)); }
+        catch (Exception ex) when (ex is ApiException or OfflineException) { ShowError(ex.Message); }
+    }
+
     private Grid Row(JsonObject r)
     {
         var grid = new Grid { ColumnSpacing = 12 };

@@ -38,7 +38,7 @@ public sealed partial class SettingsPage : Page
             new("site_name", "set.site_name", Required: true),
             // The receipt/KDS name in English, asked only when the UI is not English.
             .. Loc.Lang == "en" ? Array.Empty<Field>()
-               : [new Field("site_name_en", "set.site_name_en", FieldKind.Latin, Required: true, Help: "set.site_name_en_hint")],
+               : [new Field("site_name_en", "set.site_name_en", FieldKind.Latin, Required: true, HintKey: "set.site_name_en_hint")],
             new("phone", "set.phone", FieldKind.Phone),
             new("phone2", "set.phone2", FieldKind.Phone),
             new("province", "set.province"),
@@ -47,8 +47,8 @@ public sealed partial class SettingsPage : Page
             new("address_en", "set.address_en", FieldKind.Latin, Wide: true),
             new("currency_code", "set.currency_code", FieldKind.Choice,
                 [.. Currency.All.Select(c => (c.Code, c.Code + " · " + Currency.Name(c)))],
-                Help: "set.currency_code_hint"),
-            new("currency_label", "set.currency", Help: "set.currency_hint"),
+                HintKey: "set.currency_code_hint"),
+            new("currency_label", "set.currency", HintKey: "set.currency_hint"),
         ],
         ["ordering"] =
         [
@@ -59,7 +59,7 @@ public sealed partial class SettingsPage : Page
             new("service_percent", "set.service", FieldKind.Number),
             new("base_prep_minutes", "set.prep", FieldKind.Number),
             new("default_delivery_minutes", "set.delivery_minutes", FieldKind.Number),
-            new("admin_alert_phone", "set.alert_phone", FieldKind.Phone, Help: "set.alert_phone_hint"),
+            new("admin_alert_phone", "set.alert_phone", FieldKind.Phone, HintKey: "set.alert_phone_hint"),
         ],
         ["pos"] =
         [
@@ -74,23 +74,23 @@ public sealed partial class SettingsPage : Page
             // Where payment happens, the ready-order pager and the stock
             // limits: server settings, hence none in the device panel below.
             new("payment_timing", "set.payment_timing", FieldKind.Choice,
-                Forms.Choices("set.payment_timing.", "postpay", "prepay"), Help: "set.payment_timing_hint"),
-            new("pager_enabled", "set.pager", FieldKind.Bool, Help: "set.pager_hint"),
+                Forms.Choices("set.payment_timing.", "postpay", "prepay"), HintKey: "set.payment_timing_hint"),
+            new("pager_enabled", "set.pager", FieldKind.Bool, HintKey: "set.pager_hint"),
             new("pager_close_minutes", "set.pager_close", FieldKind.Number),
             new("stock_reset", "set.stock_reset", FieldKind.Choice,
-                Forms.Choices("set.stock_reset.", "plan", "keep"), Help: "set.stock_reset_hint"),
-            new("stock_warn", "set.stock_warn", FieldKind.Number, Help: "set.stock_warn_hint"),
+                Forms.Choices("set.stock_reset.", "plan", "keep"), HintKey: "set.stock_reset_hint"),
+            new("stock_warn", "set.stock_warn", FieldKind.Number, HintKey: "set.stock_warn_hint"),
         ],
         ["courier"] =
         [
-            new("courier_radius_m", "set.courier_radius", FieldKind.Number, Help: "set.courier_radius_hint"),
-            new("courier_min_fee", "set.courier_min_fee", FieldKind.Money, Help: "set.courier_min_fee_hint"),
+            new("courier_radius_m", "set.courier_radius", FieldKind.Number, HintKey: "set.courier_radius_hint"),
+            new("courier_min_fee", "set.courier_min_fee", FieldKind.Money, HintKey: "set.courier_min_fee_hint"),
         ],
         ["security"] =
         [
-            new("device_approval_required", "set.device_approval", FieldKind.Bool, Help: "set.device_approval_hint"),
-            new("license_offline_days", "set.license_days", FieldKind.Number, Help: "set.license_days_hint"),
-            new("require_operator_online", "set.require_online", FieldKind.Bool, Help: "set.require_online_hint"),
+            new("device_approval_required", "set.device_approval", FieldKind.Bool, HintKey: "set.device_approval_hint"),
+            new("license_offline_days", "set.license_days", FieldKind.Number, HintKey: "set.license_days_hint"),
+            new("require_operator_online", "set.require_online", FieldKind.Bool, HintKey: "set.require_online_hint"),
             new("heartbeat_grace_seconds", "set.grace", FieldKind.Number),
             new("ack_nag_seconds", "set.nag", FieldKind.Number),
         ],
@@ -254,10 +254,10 @@ public sealed partial class SettingsPage : Page
                 var node = get();
                 // Scalar JSON values are saved as their plain object value; any other node is
                 // saved as its JSON text with surrounding quotes trimmed. A null node stays null.
-                var value = node is null ? null : (JsonValue.Create(node)?.TryGetValue<object>(out var o) == true ? o : node.ToJsonString().Trim('"'));
+                var value = node is null ? null : (node is JsonValue jv && jv.TryGetValue<object>(out var o) ? o : node.ToJsonString().Trim('"'));
                 // Saving stops at the first field that fails, so the fields before it stay saved
                 // and AfterSave and the saved message are skipped.
-                if (!await Forms.Save(_section, field, value)) return;
+                if (!await Forms.Save(_section, field, value, m => Info(m, InfoBarSeverity.Error))) return;
             }
             await LocalizationFacts.AfterSave();
             Info(Loc.T("form.saved"), InfoBarSeverity.Success);
@@ -452,7 +452,7 @@ public sealed partial class SettingsPage : Page
             };
             // Printing runs off the UI thread, and only its true/false result returns to pick the
             // message.
-            bool ok = await Task.Run(() => new ReceiptPrinter(sample).Print());
+            bool ok = await Task.Run(() => new ReceiptPrinter(sample, kitchen: false).Print());
             Info(Loc.T(ok ? "set.test_print_ok" : "pos.print_failed"), ok ? InfoBarSeverity.Success : InfoBarSeverity.Error);
         };
         var sound = LocalToggle("set.sound", settings.SoundEnabled, v => settings.SoundEnabled = v);

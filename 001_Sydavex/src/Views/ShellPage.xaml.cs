@@ -92,15 +92,15 @@ public sealed partial class ShellPage : Page
             new("couriers", "nav.couriers", "\uE804", "couriers", null, Resource: true),
             new("zones", "nav.zones", "\uE81E", "zones", null, Resource: true),
         ]),
-        new("reports", "nav.reports", "\uE9D2", "reports", typeof(ReportsPage)),
-        new("site", "nav.site", "\uE774", "settings", typeof(SitePage)),
+        new Section("reports", "nav.reports", "\uE9D2", "reports", typeof(ReportsPage)),
+        new Section("site", "nav.site", "\uE774", "settings", typeof(SitePage)),
         new Group("nav.group.restaurant", "\uE821",
         [
             new("staff", "nav.staff", "\uE77B", "staff", null, Resource: true),
             new("activity", "nav.activity", "\uE81C", "staff", null, Resource: true),
             new("devices", "nav.devices", "\uE7F4", "devices", null, Resource: true),
         ]),
-        new("settings", "nav.settings", "\uE713", null, typeof(SettingsPage)),
+        new Section("settings", "nav.settings", "\uE713", null, typeof(SettingsPage)),
     ];
 
     /// <summary>The section last opened; the dashboard at first.</summary>

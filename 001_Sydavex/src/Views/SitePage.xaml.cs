@@ -35,15 +35,15 @@ public sealed partial class SitePage : Page
     {
         // The language a link is opened in, independent of the language the desktop app shows.
         ["look"] = [
-            new("site_language", "set.site_language", FieldKind.Choice, SiteLanguages(), Hint: "set.site_language_hint"),
+            new("site_language", "set.site_language", FieldKind.Choice, SiteLanguages(), HintKey: "set.site_language_hint"),
         ],
         ["content"] = [
-            new("hero_title",    "site.hero_title", FieldKind.Text, Hint: "site.hero_title_hint"),
+            new("hero_title",    "site.hero_title", FieldKind.Text, HintKey: "site.hero_title_hint"),
             new("hero_cta",      "site.hero_cta", FieldKind.Text),
             new("hero_subtitle", "site.hero_subtitle", FieldKind.Text, Wide: true),
             new("site_tagline",  "set.site_tagline", FieldKind.Text),
             new("site_tagline_en", "set.site_tagline_en", FieldKind.Latin),
-            new("site_description", "site.description", FieldKind.Multiline, Hint: "site.description_hint"),
+            new("site_description", "site.description", FieldKind.Multiline, HintKey: "site.description_hint"),
             new("site_description_en", "site.description_en", FieldKind.Latin, Wide: true),
             new("about_short",   "site.about_short", FieldKind.Multiline),
             new("about_short_en", "site.about_short_en", FieldKind.Latin, Wide: true),
@@ -55,7 +55,7 @@ public sealed partial class SitePage : Page
             new("telegram",  "site.telegram", FieldKind.Text),
         ],
         ["online"] = [
-            new("ordering_enabled", "set.ordering_enabled", FieldKind.Bool, Hint: "set.ordering_enabled_hint"),
+            new("ordering_enabled", "set.ordering_enabled", FieldKind.Bool, HintKey: "set.ordering_enabled_hint"),
             new("coming_soon_message", "site.coming_soon", FieldKind.Text, Wide: true),
             new("coming_soon_message_en", "site.coming_soon_en", FieldKind.Latin, Wide: true),
             new("force_closed", "set.force_closed", FieldKind.Bool),
@@ -64,8 +64,8 @@ public sealed partial class SitePage : Page
             new("allow_pickup", "set.allow_pickup", FieldKind.Bool),
             new("allow_scheduling", "set.allow_scheduling", FieldKind.Bool),
             new("min_order_amount", "set.min_order", FieldKind.Money),
-            new("min_lead_minutes", "site.min_lead", FieldKind.Number, Hint: "site.min_lead_hint"),
-            new("busy_step_orders", "site.busy_step", FieldKind.Number, Hint: "site.busy_step_hint"),
+            new("min_lead_minutes", "site.min_lead", FieldKind.Number, HintKey: "site.min_lead_hint"),
+            new("busy_step_orders", "site.busy_step", FieldKind.Number, HintKey: "site.busy_step_hint"),
             new("sms_status_updates", "set.sms_status", FieldKind.Bool),
             new("auto_approve_reviews", "set.auto_reviews", FieldKind.Bool),
         ],
@@ -77,10 +77,10 @@ public sealed partial class SitePage : Page
         ],
         ["agent"] = [
             new("agent_orders_enabled", "site.agent_enabled", FieldKind.Bool,
-                Hint: "site.agent_enabled_hint"),
+                HintKey: "site.agent_enabled_hint"),
             new("agent_default_order_cap", "site.agent_order_cap", FieldKind.Money),
             new("agent_default_daily_cap", "site.agent_daily_cap", FieldKind.Money,
-                Hint: "site.agent_caps_hint"),
+                HintKey: "site.agent_caps_hint"),
         ],
     };
 
@@ -124,7 +124,7 @@ public sealed partial class SitePage : Page
         {
             // Neither call is awaited. The cached catalogue can show something early, and the
             // refresh replaces it once it arrives.
-            _ = Catalog.LoadCached();
+            Catalog.LoadCached();
             _ = Catalog.Refresh();
         }
         try
@@ -597,6 +597,63 @@ public sealed partial class SitePage : Page
         // The first paint marks the layout already in use before any click.
         PaintLayouts();
         return wrap;
+    }
+
+    // The templates: the site's colours, drawn as a swatch of accent on background.
+    FrameworkElement TemplatePicker()
+    {
+        var wrap = new WrapPanel { HorizontalSpacing = 10, VerticalSpacing = 10 };
+        var cards = new List<(JsonObject T, Border Card)>();
+        void Paint()
+        {
+            foreach (var (t, card) in cards)
+                card.BorderBrush = IsTemplate(t) ? Res.Get("BrandBrush") : Res.Get("HairlineBrush");
+        }
+        foreach (var t in J.Arr(_status, "templates"))
+        {
+            var id = J.S(t, "id");
+            var name = Loc.T($"template.{id}") is var tn && tn != $"template.{id}" ? tn : J.S(t, "name");
+            var swatch = new Border
+            {
+                Height = 54, CornerRadius = new CornerRadius(10), Padding = new Thickness(10),
+                Background = new SolidColorBrush(SitePreview.Hex(J.S(t, "background"), Microsoft.UI.Colors.White)),
+                Child = new Border
+                {
+                    Width = 44, Height = 14, CornerRadius = new CornerRadius(7), HorizontalAlignment = HorizontalAlignment.Left,
+                    VerticalAlignment = VerticalAlignment.Bottom,
+                    Background = new SolidColorBrush(SitePreview.Hex(J.S(t, "accent"), Microsoft.UI.Colors.Crimson)),
+                },
+            };
+            var stack = new StackPanel { Spacing = 6 };
+            stack.Children.Add(swatch);
+            stack.Children.Add(new TextBlock { Text = name, FontWeight = FontWeights.SemiBold });
+            var card = new Border
+            {
+                Width = 150, Padding = new Thickness(8), CornerRadius = new CornerRadius(14),
+                Background = Res.Get("ShellBrush"), BorderThickness = new Thickness(2), Child = stack,
+            };
+            var btn = new Button { Content = card, Padding = new Thickness(0), Background = new SolidColorBrush(Microsoft.UI.Colors.Transparent), BorderThickness = new Thickness(0) };
+            AutomationProperties(btn, name);
+            btn.Click += (_, _) =>
+            {
+                _tpl = id;
+                Paint();
+                RefreshPreview();
+            };
+            cards.Add((t, card));
+            wrap.Children.Add(btn);
+        }
+        Paint();
+        return wrap;
+    }
+
+    // The phone redrawn from the look chosen, the texts as typed and the images saved.
+    void RefreshPreview()
+    {
+        var t = J.Arr(_status, "templates").FirstOrDefault(IsTemplate);
+        _preview.Show(new SitePreviewState(_layout, J.S(t, "accent"), J.S(t, "background"), J.B(t, "dark"),
+            J.S(_values, "site_name"), Live("site_tagline"), Live("hero_title"), Live("hero_subtitle"), Live("hero_cta"),
+            J.S(_images, "logo"), J.S(_images, "hero_image"), Host));
     }
 
     // A small soft rectangle of the layout's shape, so the choice can be compared at sight.

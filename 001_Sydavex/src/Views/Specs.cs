@@ -31,6 +31,7 @@ public static class Specs
         "customers" => Customers(),
         "address_review" => AddressReview(),
         "activity" => Activity(),
+        "products" => Products(),
         _ => null,
     };
 
@@ -66,10 +67,10 @@ public static class Specs
         Load = _ => List("/discounts", "codes"),
         Columns =
         [
-            new("disc.code", r => J.S(r, "code"), 150, Bold: true),
+            new("disc.code", r => J.S(r, "code"), 150, Strong: true),
             new("disc.title_col", r => J.S(r, "title")),
-            new("disc.value", r => J.S(r, "type") == "percent" ? Fmt.Number((decimal)J.L(r, "value")) + "٪" : Money(r, "value"), 130),
-            new("disc.usage", r => Fmt.Number((decimal)J.L(r, "used_count")) + (J.L(r, "usage_limit") > 0 ? " / " + Fmt.Number((decimal)J.L(r, "usage_limit")) : ""), 110),
+            new("disc.value", r => J.S(r, "type") == "percent" ? Fmt.Number(J.L(r, "value")) + "٪" : Money(r, "value"), 130),
+            new("disc.usage", r => Fmt.Number(J.L(r, "used_count")) + (J.L(r, "usage_limit") > 0 ? " / " + Fmt.Number(J.L(r, "usage_limit")) : ""), 110),
             new("disc.ends", r => Date(r, "ends_at"), 130),
             new("form.status", ActiveText, 110, Tone: Active),
         ],
@@ -79,9 +80,9 @@ public static class Specs
             new("title", "disc.title_col", FieldKind.Text),
             new("type", "disc.type", FieldKind.Choice, Forms.Choices("disc.type.", "percent", "fixed")),
             new("value", "disc.value", FieldKind.Number, null, Required: true),
-            new("max_discount", "disc.max", FieldKind.Money, null, Hint: "disc.max_hint"),
+            new("max_discount", "disc.max", FieldKind.Money, null, HintKey: "disc.max_hint"),
             new("min_order", "disc.min_order", FieldKind.Money),
-            new("usage_limit", "disc.limit", FieldKind.Number, null, Hint: "disc.zero_unlimited"),
+            new("usage_limit", "disc.limit", FieldKind.Number, null, HintKey: "disc.zero_unlimited"),
             new("usage_limit_per_user", "disc.limit_user", FieldKind.Number),
             new("starts_at", "disc.starts", FieldKind.Date),
             new("ends_at", "disc.ends", FieldKind.Date),
@@ -130,7 +131,7 @@ public static class Specs
         // scrolls inside it.
         var scroll = new ScrollViewer { Content = panel, MaxHeight = 460 };
         await Dialogs.Make(page.XamlRoot, Loc.T("disc.usages") + "  ·  " + J.S(code, "code"),
-            scroll, closeText: Loc.T("common.close")).ShowAsync();
+            scroll, "", close: Loc.T("common.close")).ShowAsync();
     }
 
     // Cashback is one setting block surfaced from the Discounts header.
@@ -149,13 +150,13 @@ public static class Specs
         var title = Loc.T("cb.title") + "  ·  " + Loc.T("cb.stats", J.I(stats, "issued"), J.I(stats, "used"), Fmt.Money(J.L(stats, "amount")));
         var fields = new List<Field>
         {
-            new("enabled", "cb.enabled", FieldKind.Bool, Hint: "cb.hint"),
+            new("enabled", "cb.enabled", FieldKind.Bool, HintKey: "cb.hint"),
             new("mode", "cb.mode", FieldKind.Choice, Forms.Choices("cb.mode.", "percent", "fixed")),
-            new("value", "cb.value", FieldKind.Number, null, Required: true, Hint: "cb.value_hint"),
-            new("max", "cb.max", FieldKind.Money, null, Hint: "disc.zero_unlimited"),
+            new("value", "cb.value", FieldKind.Number, null, Required: true, HintKey: "cb.value_hint"),
+            new("max", "cb.max", FieldKind.Money, null, HintKey: "disc.zero_unlimited"),
             new("days", "cb.days", FieldKind.Number, null, Required: true),
             new("min_order", "cb.min_order", FieldKind.Money),
-            new("sms", "cb.sms", FieldKind.Multiline, Hint: "cb.sms_hint"),
+            new("sms", "cb.sms", FieldKind.Multiline, HintKey: "cb.sms_hint"),
         };
         // A null result means the dialog was cancelled, and nothing is posted.
         var v = await Forms.Show(page.XamlRoot, title, fields, current);
@@ -170,6 +171,36 @@ public static class Specs
         catch (Exception e) when (e is ApiException or OfflineException) { page.ShowError(e.Message); }
     }
 
+    // ---- Products (the menu page's products part) -----------------------------
+    static ResourceSpec Products() => new()
+    {
+        TitleKey = "nav.food", SubtitleKey = "menu.subtitle",
+        // The menu comes whole: the search is a filter over it.
+        Load = async q => [.. (await List("/menu", "products")).Where(r => !q.TryGetValue("q", out var t)
+            || J.S(r, "name").Contains(t, StringComparison.CurrentCultureIgnoreCase))],
+        Search = true,
+        Columns =
+        [
+            new("menu.product", r => J.S(r, "name"), Strong: true),
+            new("menu.category", r => J.S(r, "category_name"), 160),
+            new("menu.price", r => Money(r, "price"), 130),
+            new("form.status", ActiveText, 110, Tone: Active),
+        ],
+        Form =
+        [
+            new("name", "menu.product", FieldKind.Text, null, Required: true),
+            new("name_en", "menu.name_en", FieldKind.Latin),
+            new("category_id", "menu.category", FieldKind.Choice,
+                [.. Catalog.Current.Categories.Select(c => (c.Id.ToString(System.Globalization.CultureInfo.InvariantCulture), c.Name))], Required: true),
+            new("price", "menu.price", FieldKind.Money, null, Required: true),
+            new("description", "menu.description", FieldKind.Multiline),
+            new("is_active", "form.active", FieldKind.Bool),
+        ],
+        SaveEndpoint = "/products",
+        DeleteEndpoint = r => $"/products/{J.I(r, "id")}/delete",
+        DeleteLabel = r => J.S(r, "name"),
+    };
+
     // ---- Zones ------------------------------------------------------------
     static ResourceSpec Zones() => new()
     {
@@ -177,7 +208,7 @@ public static class Specs
         Load = _ => List("/zones", "zones"),
         Columns =
         [
-            new("zone.name", r => J.S(r, "name"), Bold: true),
+            new("zone.name", r => J.S(r, "name"), Strong: true),
             new("zone.fee", r => Money(r, "fee"), 120),
             new("zone.min", r => Money(r, "min_order"), 120),
             new("zone.free", r => J.L(r, "free_over") > 0 ? Money(r, "free_over") : "—", 120),
@@ -187,11 +218,11 @@ public static class Specs
         Form =
         [
             new("name", "zone.name", FieldKind.Text, null, Required: true),
-            new("name_en", "menu.name_en", FieldKind.Latin, null, Hint: "zone.name_en_hint"),
+            new("name_en", "menu.name_en", FieldKind.Latin, null, HintKey: "zone.name_en_hint"),
             new("city", "zone.city", FieldKind.Text),
             new("fee", "zone.fee", FieldKind.Money),
             new("min_order", "zone.min", FieldKind.Money),
-            new("free_over", "zone.free", FieldKind.Money, null, Hint: "disc.zero_unlimited"),
+            new("free_over", "zone.free", FieldKind.Money, null, HintKey: "disc.zero_unlimited"),
             new("est_minutes", "zone.minutes", FieldKind.Number),
             new("sort", "form.sort", FieldKind.Number),
             new("sepidz_code", "form.sepidz", FieldKind.Text),
@@ -209,7 +240,7 @@ public static class Specs
         Load = _ => List("/couriers", "couriers"),
         Columns =
         [
-            new("courier.name", r => J.S(r, "name"), Bold: true),
+            new("courier.name", r => J.S(r, "name"), Strong: true),
             new("courier.phone", r => Fmt.Digits(J.S(r, "phone")), 140),
             new("courier.on_way", r => Fmt.Number(J.I(r, "on_the_way")), 90, r => J.I(r, "on_the_way") > 0 ? "Warn" : null),
             new("courier.delivered", r => Fmt.Number(J.I(r, "delivered")), 110),
@@ -243,7 +274,7 @@ public static class Specs
         all["courier_stale_seconds"] ??= "180";
         var fields = new List<Field>
         {
-            new("courier_auto_assign", "set.courier_auto", FieldKind.Bool, null, Hint: "set.courier_auto_hint"),
+            new("courier_auto_assign", "set.courier_auto", FieldKind.Bool, null, HintKey: "set.courier_auto_hint"),
             new("courier_max_orders", "set.courier_max", FieldKind.Number),
             new("courier_stale_seconds", "set.courier_stale", FieldKind.Number),
         };
@@ -268,7 +299,7 @@ public static class Specs
         Load = _ => List("/staff", "staff"),
         Columns =
         [
-            new("staff.name", r => J.S(r, "name"), Bold: true),
+            new("staff.name", r => J.S(r, "name"), Strong: true),
             new("staff.phone", r => Fmt.Digits(J.S(r, "phone")), 140),
             new("staff.role", r => Loc.T("role." + J.S(r, "role")), 130, r => J.S(r, "role") == "owner" ? "Brand" : null),
             new("staff.last_login", r => Date(r, "last_login_at"), 130),
@@ -296,7 +327,7 @@ public static class Specs
         Load = _ => List("/devices", "devices"),
         Columns =
         [
-            new("device.name", r => J.S(r, "name"), Bold: true),
+            new("device.name", r => J.S(r, "name"), Strong: true),
             new("device.kind", r => Loc.T("device.kind." + J.S(r, "kind", "operator")), 140),
             new("device.user", r => J.S(r, "admin_name"), 150),
             new("device.seen", r => Date(r, "last_seen_at"), 130),
@@ -313,7 +344,7 @@ public static class Specs
                 // posts straight away.
                 if (await Dialogs.Confirm(page.XamlRoot, Loc.T("device.revoke"), Loc.T("device.revoke_confirm", J.S(r, "name"))))
                     await Api.Raw(HttpMethod.Post, $"/devices/{J.I(r, "id")}/revoke", new JsonObject());
-            }, Destructive: true),
+            }, Danger: true),
         ],
     };
 
@@ -325,7 +356,7 @@ public static class Specs
         Load = q => List("/reviews", "reviews", q),
         Columns =
         [
-            new("review.product", r => J.S(r, "product_name"), 200, Bold: true),
+            new("review.product", r => J.S(r, "product_name"), 200, Strong: true),
             new("review.rating", r =>
             {
                 // The rating is clamped to 0..5 so that the count of empty stars never goes
@@ -346,7 +377,7 @@ public static class Specs
                 async (_, r) => await Api.Raw(HttpMethod.Post, $"/reviews/{J.I(r, "id")}/status", new JsonObject { ["status"] = "approved" })),
             new("review.reject", r => J.S(r, "status") != "rejected",
                 async (_, r) => await Api.Raw(HttpMethod.Post, $"/reviews/{J.I(r, "id")}/status", new JsonObject { ["status"] = "rejected" }),
-                Destructive: true),
+                Danger: true),
         ],
         Open = async (page, r) => await Dialogs.Confirm(page.XamlRoot, J.S(r, "product_name"), J.S(r, "comment", "—"), Loc.T("common.close")),
     };
@@ -358,7 +389,7 @@ public static class Specs
         Load = _ => List("/messages", "messages"),
         Columns =
         [
-            new("msg.from", r => J.S(r, "name"), 160, Bold: true),
+            new("msg.from", r => J.S(r, "name"), 160, Strong: true),
             new("msg.phone", r => Fmt.Digits(J.S(r, "phone")), 130),
             new("msg.subject", r => J.S(r, "subject", J.S(r, "message"))),
             new("msg.date", r => Date(r, "created_at"), 120),
@@ -397,7 +428,7 @@ public static class Specs
         Columns =
         [
             new("cust.name", r => (J.S(r, "first_name") + " " + J.S(r, "last_name")).Trim() is { Length: > 0 } n ? n : "—",
-                170, Bold: true),
+                170, Strong: true),
             new("cust.phone", r => Fmt.Digits(J.S(r, "phone")), 120),
             new("cust.address", r => J.S(r, "address") is { Length: > 0 } a ? a : "—"),
             new("cust.geo", r => J.I(r, "geo_review") > 0 ? Loc.T("cust.geo_check") : "",
@@ -429,7 +460,7 @@ public static class Specs
         },
         Columns =
         [
-            new("cust.name", r => J.S(r, "customer") is { Length: > 0 } n ? n : "—", 150, Bold: true),
+            new("cust.name", r => J.S(r, "customer") is { Length: > 0 } n ? n : "—", 150, Strong: true),
             new("cust.phone", r => Fmt.Digits(J.S(r, "phone")), 120),
             new("cust.address", r => J.S(r, "text")),
             new("cust.geo", r => AddressMapDialog.StatusText(r), 190,
@@ -461,7 +492,7 @@ public static class Specs
         Columns =
         [
             new("activity.when", r => When(r, "created_at"), 150),
-            new("activity.who", r => J.S(r, "admin_name", "—"), 140, Bold: true),
+            new("activity.who", r => J.S(r, "admin_name", "—"), 140, Strong: true),
             new("activity.what", r => J.S(r, "action"), 160),
             new("activity.target", r => J.S(r, "target"), 160),
             new("activity.detail", r => J.S(r, "detail")),
