@@ -514,5 +514,940 @@ namespace Sydavex.Sydavex_XamlTypeInfo {
         private void StaticInitializer_36_ItemsSourceView() {
             global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.ItemsSourceView).TypeHandle);
         }
+        private global::System.Collections.Generic.Dictionary<string, global::Microsoft.UI.Xaml.Markup.IXamlType> _xamlTypeCacheByName = new global::System.Collections.Generic.Dictionary<string, global::Microsoft.UI.Xaml.Markup.IXamlType>();
+        private global::System.Collections.Generic.Dictionary<global::System.Type, global::Microsoft.UI.Xaml.Markup.IXamlType> _xamlTypeCacheByType = new global::System.Collections.Generic.Dictionary<global::System.Type, global::Microsoft.UI.Xaml.Markup.IXamlType>();
+        private global::System.Collections.Generic.Dictionary<string, global::Microsoft.UI.Xaml.Markup.IXamlMember> _xamlMembers = new global::System.Collections.Generic.Dictionary<string, global::Microsoft.UI.Xaml.Markup.IXamlMember>();
+        private void StaticInitializer_37_StackLayout() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.StackLayout).TypeHandle);
+        }
+        private void StaticInitializer_38_VirtualizingLayout() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.VirtualizingLayout).TypeHandle);
+        }
+        private void StaticInitializer_40_IndexBasedLayoutOrientation() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.IndexBasedLayoutOrientation).TypeHandle);
+        }
+        private void StaticInitializer_41_UniformGridLayout() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.UniformGridLayout).TypeHandle);
+        }
+        private void StaticInitializer_42_UniformGridLayoutItemsStretch() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsStretch).TypeHandle);
+        }
+        private void StaticInitializer_43_UniformGridLayoutItemsJustification() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsJustification).TypeHandle);
+        }
+        private void StaticInitializer_45_CustomerDisplayPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.CustomerDisplayPage).TypeHandle);
+        }
+        private void StaticInitializer_48_ProgressBar() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.ProgressBar).TypeHandle);
+        }
+        private void StaticInitializer_50_ProgressBarTemplateSettings() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.ProgressBarTemplateSettings).TypeHandle);
+        }
+        private void StaticInitializer_51_ProgressRing() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.ProgressRing).TypeHandle);
+        }
+        private void StaticInitializer_53_ProgressRingTemplateSettings() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.ProgressRingTemplateSettings).TypeHandle);
+        }
+        private void StaticInitializer_54_InfoBar() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.InfoBar).TypeHandle);
+        }
+        private void StaticInitializer_55_InfoBarSeverity() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.InfoBarSeverity).TypeHandle);
+        }
+        private void StaticInitializer_57_ICommand() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::System.Windows.Input.ICommand).TypeHandle);
+        }
+        private void StaticInitializer_61_InfoBarTemplateSettings() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.InfoBarTemplateSettings).TypeHandle);
+        }
+        private void StaticInitializer_62_DashboardPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.DashboardPage).TypeHandle);
+        }
+        private void StaticInitializer_63_DashboardViewModel() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.ViewModels.DashboardViewModel).TypeHandle);
+        }
+        private void StaticInitializer_64_ObservableObject() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::CommunityToolkit.Mvvm.ComponentModel.ObservableObject).TypeHandle);
+        }
+        private void StaticInitializer_65_FleetPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.FleetPage).TypeHandle);
+        }
+        private void StaticInitializer_66_KioskPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.KioskPage).TypeHandle);
+        }
+        private void StaticInitializer_67_KitchenPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.KitchenPage).TypeHandle);
+        }
+        private void StaticInitializer_68_LockedPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.LockedPage).TypeHandle);
+        }
+        private void StaticInitializer_69_LoginPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.LoginPage).TypeHandle);
+        }
+        private void StaticInitializer_70_MenuPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.MenuPage).TypeHandle);
+        }
+        private void StaticInitializer_71_MessagePage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.MessagePage).TypeHandle);
+        }
+        private void StaticInitializer_72_OptionLibraryPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.OptionLibraryPage).TypeHandle);
+        }
+        private void StaticInitializer_73_OrdersPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.OrdersPage).TypeHandle);
+        }
+        private void StaticInitializer_74_PendingPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.PendingPage).TypeHandle);
+        }
+        private void StaticInitializer_76_NumberBox() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.NumberBox).TypeHandle);
+        }
+        private void StaticInitializer_77_NumberBoxSpinButtonPlacementMode() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.NumberBoxSpinButtonPlacementMode).TypeHandle);
+        }
+        private void StaticInitializer_78_INumberFormatter2() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Windows.Globalization.NumberFormatting.INumberFormatter2).TypeHandle);
+        }
+        private void StaticInitializer_82_NumberBoxValidationMode() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.NumberBoxValidationMode).TypeHandle);
+        }
+        private void StaticInitializer_83_WrapPanel() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.Controls.WrapPanel).TypeHandle);
+        }
+        private void StaticInitializer_85_PosPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.PosPage).TypeHandle);
+        }
+        private void StaticInitializer_86_PosViewModel() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.ViewModels.PosViewModel).TypeHandle);
+        }
+        private void StaticInitializer_87_ReportsPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.ReportsPage).TypeHandle);
+        }
+        private void StaticInitializer_88_ResourcePage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.ResourcePage).TypeHandle);
+        }
+        private void StaticInitializer_89_SettingsPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.SettingsPage).TypeHandle);
+        }
+        private void StaticInitializer_90_Thickness() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Thickness).TypeHandle);
+        }
+        private void StaticInitializer_91_NavigationView() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.NavigationView).TypeHandle);
+        }
+        private void StaticInitializer_92_NavigationViewPaneDisplayMode() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.NavigationViewPaneDisplayMode).TypeHandle);
+        }
+        private void StaticInitializer_93_NavigationViewBackButtonVisible() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.NavigationViewBackButtonVisible).TypeHandle);
+        }
+        private void StaticInitializer_96_NavigationViewDisplayMode() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.NavigationViewDisplayMode).TypeHandle);
+        }
+        private void StaticInitializer_97_IList() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::System.Collections.Generic.IList<global::System.Object>).TypeHandle);
+        }
+        private void StaticInitializer_100_NavigationViewOverflowLabelMode() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.NavigationViewOverflowLabelMode).TypeHandle);
+        }
+        private void StaticInitializer_101_NavigationViewSelectionFollowsFocus() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.NavigationViewSelectionFollowsFocus).TypeHandle);
+        }
+        private void StaticInitializer_102_NavigationViewShoulderNavigationEnabled() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.NavigationViewShoulderNavigationEnabled).TypeHandle);
+        }
+        private void StaticInitializer_103_NavigationViewTemplateSettings() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.NavigationViewTemplateSettings).TypeHandle);
+        }
+        private void StaticInitializer_104_ShellPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.ShellPage).TypeHandle);
+        }
+        private void StaticInitializer_105_SitePage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.SitePage).TypeHandle);
+        }
+        private void StaticInitializer_106_TablesPage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.TablesPage).TypeHandle);
+        }
+        private void StaticInitializer_107_WelcomePage() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Sydavex.Views.WelcomePage).TypeHandle);
+        }
+        private void StaticInitializer_108_TreeViewNode() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.TreeViewNode).TypeHandle);
+        }
+        private void StaticInitializer_109_IList() {
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::System.Collections.Generic.IList<global::Microsoft.UI.Xaml.Controls.TreeViewNode>).TypeHandle);
+        }
+        private void MapAdd_0_XamlControlsResources(object instance, object key, object item) {
+            ((global::System.Collections.Generic.IDictionary<global::System.Object, global::System.Object>)instance).Add(key, item);
+        }
+        private void VectorAdd_6_IObservableVector(object instance, object item) {
+            ((global::System.Collections.Generic.ICollection<global::Microsoft.UI.Xaml.Media.GradientStop>)instance).Add((global::Microsoft.UI.Xaml.Media.GradientStop)item);
+        }
+        private void VectorAdd_97_IList(object instance, object item) {
+            ((global::System.Collections.Generic.ICollection<global::System.Object>)instance).Add((global::System.Object)item);
+        }
+        private void VectorAdd_109_IList(object instance, object item) {
+            ((global::System.Collections.Generic.ICollection<global::Microsoft.UI.Xaml.Controls.TreeViewNode>)instance).Add((global::Microsoft.UI.Xaml.Controls.TreeViewNode)item);
+        }
+        private global::Microsoft.UI.Xaml.Markup.IXamlType CreateXamlType(int typeIndex) {
+            global::Microsoft.UI.Xaml.Markup.IXamlType xamlType = null;
+            global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType userType;
+            string typeName = _typeNameTable[typeIndex];
+            global::System.Type type = _typeTable[typeIndex];
+            switch (typeIndex)
+            {
+            case 0: // Microsoft.UI.Xaml.Controls.XamlControlsResources
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.ResourceDictionary"));
+                userType.Activator = Activate_0_XamlControlsResources;
+                userType.StaticInitializer = StaticInitializer_0_XamlControlsResources;
+                userType.DictionaryAdd = MapAdd_0_XamlControlsResources;
+                userType.AddMemberName("UseCompactResources");
+                xamlType = userType;
+                break;
+            case 1: // Microsoft.UI.Xaml.ResourceDictionary
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 2: // Object
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 3: // Boolean
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 4: // Microsoft.UI.Xaml.Media.RadialGradientBrush
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Media.XamlCompositionBrushBase"));
+                userType.Activator = Activate_4_RadialGradientBrush;
+                userType.StaticInitializer = StaticInitializer_4_RadialGradientBrush;
+                userType.SetContentPropertyName("Microsoft.UI.Xaml.Media.RadialGradientBrush.GradientStops");
+                userType.AddMemberName("GradientStops");
+                userType.AddMemberName("Center");
+                userType.AddMemberName("GradientOrigin");
+                userType.AddMemberName("InterpolationSpace");
+                userType.AddMemberName("MappingMode");
+                userType.AddMemberName("RadiusX");
+                userType.AddMemberName("RadiusY");
+                userType.AddMemberName("SpreadMethod");
+                xamlType = userType;
+                break;
+            case 5: // Microsoft.UI.Xaml.Media.XamlCompositionBrushBase
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 6: // Windows.Foundation.Collections.IObservableVector`1<Microsoft.UI.Xaml.Media.GradientStop>
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, null);
+                userType.StaticInitializer = StaticInitializer_6_IObservableVector;
+                userType.CollectionAdd = VectorAdd_6_IObservableVector;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 7: // Microsoft.UI.Xaml.Media.GradientStop
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 8: // Windows.Foundation.Point
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 9: // Microsoft.UI.Composition.CompositionColorSpace
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_9_CompositionColorSpace;
+                userType.AddEnumValue("Auto", global::Microsoft.UI.Composition.CompositionColorSpace.Auto);
+                userType.AddEnumValue("Hsl", global::Microsoft.UI.Composition.CompositionColorSpace.Hsl);
+                userType.AddEnumValue("Rgb", global::Microsoft.UI.Composition.CompositionColorSpace.Rgb);
+                userType.AddEnumValue("HslLinear", global::Microsoft.UI.Composition.CompositionColorSpace.HslLinear);
+                userType.AddEnumValue("RgbLinear", global::Microsoft.UI.Composition.CompositionColorSpace.RgbLinear);
+                xamlType = userType;
+                break;
+            case 10: // System.Enum
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.ValueType"));
+                userType.StaticInitializer = StaticInitializer_10_Enum;
+                xamlType = userType;
+                break;
+            case 11: // System.ValueType
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Object"));
+                userType.StaticInitializer = StaticInitializer_11_ValueType;
+                xamlType = userType;
+                break;
+            case 12: // Microsoft.UI.Xaml.Media.BrushMappingMode
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 13: // Double
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 14: // Microsoft.UI.Xaml.Media.GradientSpreadMethod
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 15: // Sydavex.MainWindow
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Window"));
+                userType.Activator = Activate_15_MainWindow;
+                userType.StaticInitializer = StaticInitializer_15_MainWindow;
+                userType.AddMemberName("Theme");
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 16: // Microsoft.UI.Xaml.Window
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 17: // Microsoft.UI.Xaml.ElementTheme
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 18: // Windows.UI.Color
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.ValueType"));
+                userType.StaticInitializer = StaticInitializer_18_Color;
+                userType.AddMemberName("A");
+                userType.AddMemberName("R");
+                userType.AddMemberName("G");
+                userType.AddMemberName("B");
+                xamlType = userType;
+                break;
+            case 19: // Byte
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.ValueType"));
+                userType.StaticInitializer = StaticInitializer_19_Byte;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 20: // Microsoft.UI.Xaml.Media.AcrylicBrush
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Media.XamlCompositionBrushBase"));
+                userType.Activator = Activate_20_AcrylicBrush;
+                userType.StaticInitializer = StaticInitializer_20_AcrylicBrush;
+                userType.AddMemberName("TintColor");
+                userType.AddMemberName("TintOpacity");
+                userType.AddMemberName("TintLuminosityOpacity");
+                userType.AddMemberName("AlwaysUseFallback");
+                userType.AddMemberName("TintTransitionDuration");
+                xamlType = userType;
+                break;
+            case 21: // System.Nullable`1<Double>
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.ValueType"));
+                userType.SetBoxedType(GetXamlTypeByName("Double"));
+                userType.BoxInstance = userType.BoxType<double>;
+                userType.StaticInitializer = StaticInitializer_21_Nullable;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 22: // TimeSpan
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.ValueType"));
+                userType.StaticInitializer = StaticInitializer_22_TimeSpan;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 23: // Microsoft.UI.Xaml.CornerRadius
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.ValueType"));
+                userType.StaticInitializer = StaticInitializer_23_CornerRadius;
+                userType.AddMemberName("TopLeft");
+                userType.AddMemberName("TopRight");
+                userType.AddMemberName("BottomRight");
+                userType.AddMemberName("BottomLeft");
+                xamlType = userType;
+                break;
+            case 24: // Sydavex.Views.Controls.GlassCard
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.ContentControl"));
+                userType.Activator = Activate_24_GlassCard;
+                userType.StaticInitializer = StaticInitializer_24_GlassCard;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 25: // Microsoft.UI.Xaml.Controls.ContentControl
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 26: // Microsoft.UI.Xaml.Controls.RadioButton
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 27: // Sydavex.Core.Tr
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Markup.MarkupExtension"));
+                userType.Activator = Activate_27_Tr;
+                userType.StaticInitializer = StaticInitializer_27_Tr;
+                userType.AddMemberName("Key");
+                userType.SetIsMarkupExtension();
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 28: // Microsoft.UI.Xaml.Markup.MarkupExtension
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 29: // String
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 30: // Microsoft.UI.Xaml.Controls.ItemsRepeater
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.FrameworkElement"));
+                userType.Activator = Activate_30_ItemsRepeater;
+                userType.StaticInitializer = StaticInitializer_30_ItemsRepeater;
+                userType.SetContentPropertyName("Microsoft.UI.Xaml.Controls.ItemsRepeater.ItemTemplate");
+                userType.AddMemberName("ItemTemplate");
+                userType.AddMemberName("ItemsSource");
+                userType.AddMemberName("Layout");
+                userType.AddMemberName("Background");
+                userType.AddMemberName("HorizontalCacheLength");
+                userType.AddMemberName("ItemTransitionProvider");
+                userType.AddMemberName("ItemsSourceView");
+                userType.AddMemberName("VerticalCacheLength");
+                xamlType = userType;
+                break;
+            case 31: // Microsoft.UI.Xaml.FrameworkElement
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 32: // Microsoft.UI.Xaml.Controls.Layout
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.DependencyObject"));
+                userType.StaticInitializer = StaticInitializer_32_Layout;
+                userType.AddMemberName("IndexBasedLayoutOrientation");
+                xamlType = userType;
+                break;
+            case 33: // Microsoft.UI.Xaml.DependencyObject
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 34: // Microsoft.UI.Xaml.Media.Brush
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 35: // Microsoft.UI.Xaml.Controls.ItemCollectionTransitionProvider
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Object"));
+                userType.StaticInitializer = StaticInitializer_35_ItemCollectionTransitionProvider;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 36: // Microsoft.UI.Xaml.Controls.ItemsSourceView
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Object"));
+                userType.StaticInitializer = StaticInitializer_36_ItemsSourceView;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 37: // Microsoft.UI.Xaml.Controls.StackLayout
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.VirtualizingLayout"));
+                userType.Activator = Activate_37_StackLayout;
+                userType.StaticInitializer = StaticInitializer_37_StackLayout;
+                userType.AddMemberName("Spacing");
+                userType.AddMemberName("Orientation");
+                xamlType = userType;
+                break;
+            case 38: // Microsoft.UI.Xaml.Controls.VirtualizingLayout
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Layout"));
+                userType.Activator = Activate_38_VirtualizingLayout;
+                userType.StaticInitializer = StaticInitializer_38_VirtualizingLayout;
+                xamlType = userType;
+                break;
+            case 39: // Microsoft.UI.Xaml.Controls.Orientation
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 40: // Microsoft.UI.Xaml.Controls.IndexBasedLayoutOrientation
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_40_IndexBasedLayoutOrientation;
+                userType.AddEnumValue("None", global::Microsoft.UI.Xaml.Controls.IndexBasedLayoutOrientation.None);
+                userType.AddEnumValue("TopToBottom", global::Microsoft.UI.Xaml.Controls.IndexBasedLayoutOrientation.TopToBottom);
+                userType.AddEnumValue("LeftToRight", global::Microsoft.UI.Xaml.Controls.IndexBasedLayoutOrientation.LeftToRight);
+                xamlType = userType;
+                break;
+            case 41: // Microsoft.UI.Xaml.Controls.UniformGridLayout
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.VirtualizingLayout"));
+                userType.Activator = Activate_41_UniformGridLayout;
+                userType.StaticInitializer = StaticInitializer_41_UniformGridLayout;
+                userType.AddMemberName("MinItemWidth");
+                userType.AddMemberName("MinItemHeight");
+                userType.AddMemberName("MinColumnSpacing");
+                userType.AddMemberName("MinRowSpacing");
+                userType.AddMemberName("ItemsStretch");
+                userType.AddMemberName("ItemsJustification");
+                userType.AddMemberName("MaximumRowsOrColumns");
+                userType.AddMemberName("Orientation");
+                xamlType = userType;
+                break;
+            case 42: // Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsStretch
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_42_UniformGridLayoutItemsStretch;
+                userType.AddEnumValue("None", global::Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsStretch.None);
+                userType.AddEnumValue("Fill", global::Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsStretch.Fill);
+                userType.AddEnumValue("Uniform", global::Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsStretch.Uniform);
+                xamlType = userType;
+                break;
+            case 43: // Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsJustification
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_43_UniformGridLayoutItemsJustification;
+                userType.AddEnumValue("Start", global::Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsJustification.Start);
+                userType.AddEnumValue("Center", global::Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsJustification.Center);
+                userType.AddEnumValue("End", global::Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsJustification.End);
+                userType.AddEnumValue("SpaceAround", global::Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsJustification.SpaceAround);
+                userType.AddEnumValue("SpaceBetween", global::Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsJustification.SpaceBetween);
+                userType.AddEnumValue("SpaceEvenly", global::Microsoft.UI.Xaml.Controls.UniformGridLayoutItemsJustification.SpaceEvenly);
+                xamlType = userType;
+                break;
+            case 44: // Int32
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 45: // Sydavex.Views.CustomerDisplayPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_45_CustomerDisplayPage;
+                userType.StaticInitializer = StaticInitializer_45_CustomerDisplayPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 46: // Microsoft.UI.Xaml.Controls.Page
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 47: // Microsoft.UI.Xaml.Controls.UserControl
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 48: // Microsoft.UI.Xaml.Controls.ProgressBar
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Primitives.RangeBase"));
+                userType.Activator = Activate_48_ProgressBar;
+                userType.StaticInitializer = StaticInitializer_48_ProgressBar;
+                userType.AddMemberName("IsIndeterminate");
+                userType.AddMemberName("ShowError");
+                userType.AddMemberName("ShowPaused");
+                userType.AddMemberName("TemplateSettings");
+                xamlType = userType;
+                break;
+            case 49: // Microsoft.UI.Xaml.Controls.Primitives.RangeBase
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 50: // Microsoft.UI.Xaml.Controls.ProgressBarTemplateSettings
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.DependencyObject"));
+                userType.StaticInitializer = StaticInitializer_50_ProgressBarTemplateSettings;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 51: // Microsoft.UI.Xaml.Controls.ProgressRing
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Control"));
+                userType.Activator = Activate_51_ProgressRing;
+                userType.StaticInitializer = StaticInitializer_51_ProgressRing;
+                userType.AddMemberName("IsActive");
+                userType.AddMemberName("IsIndeterminate");
+                userType.AddMemberName("Maximum");
+                userType.AddMemberName("Minimum");
+                userType.AddMemberName("TemplateSettings");
+                userType.AddMemberName("Value");
+                xamlType = userType;
+                break;
+            case 52: // Microsoft.UI.Xaml.Controls.Control
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 53: // Microsoft.UI.Xaml.Controls.ProgressRingTemplateSettings
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.DependencyObject"));
+                userType.StaticInitializer = StaticInitializer_53_ProgressRingTemplateSettings;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 54: // Microsoft.UI.Xaml.Controls.InfoBar
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Control"));
+                userType.Activator = Activate_54_InfoBar;
+                userType.StaticInitializer = StaticInitializer_54_InfoBar;
+                userType.SetContentPropertyName("Microsoft.UI.Xaml.Controls.InfoBar.Content");
+                userType.AddMemberName("Content");
+                userType.AddMemberName("IsOpen");
+                userType.AddMemberName("IsClosable");
+                userType.AddMemberName("Severity");
+                userType.AddMemberName("Message");
+                userType.AddMemberName("ActionButton");
+                userType.AddMemberName("CloseButtonCommand");
+                userType.AddMemberName("CloseButtonCommandParameter");
+                userType.AddMemberName("CloseButtonStyle");
+                userType.AddMemberName("ContentTemplate");
+                userType.AddMemberName("IconSource");
+                userType.AddMemberName("IsIconVisible");
+                userType.AddMemberName("TemplateSettings");
+                userType.AddMemberName("Title");
+                xamlType = userType;
+                break;
+            case 55: // Microsoft.UI.Xaml.Controls.InfoBarSeverity
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_55_InfoBarSeverity;
+                userType.AddEnumValue("Informational", global::Microsoft.UI.Xaml.Controls.InfoBarSeverity.Informational);
+                userType.AddEnumValue("Success", global::Microsoft.UI.Xaml.Controls.InfoBarSeverity.Success);
+                userType.AddEnumValue("Warning", global::Microsoft.UI.Xaml.Controls.InfoBarSeverity.Warning);
+                userType.AddEnumValue("Error", global::Microsoft.UI.Xaml.Controls.InfoBarSeverity.Error);
+                xamlType = userType;
+                break;
+            case 56: // Microsoft.UI.Xaml.Controls.Primitives.ButtonBase
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 57: // System.Windows.Input.ICommand
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, null);
+                userType.StaticInitializer = StaticInitializer_57_ICommand;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 58: // Microsoft.UI.Xaml.Style
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 59: // Microsoft.UI.Xaml.DataTemplate
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 60: // Microsoft.UI.Xaml.Controls.IconSource
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 61: // Microsoft.UI.Xaml.Controls.InfoBarTemplateSettings
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.DependencyObject"));
+                userType.StaticInitializer = StaticInitializer_61_InfoBarTemplateSettings;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 62: // Sydavex.Views.DashboardPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_62_DashboardPage;
+                userType.StaticInitializer = StaticInitializer_62_DashboardPage;
+                userType.AddMemberName("Vm");
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 63: // Sydavex.ViewModels.DashboardViewModel
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("CommunityToolkit.Mvvm.ComponentModel.ObservableObject"));
+                userType.StaticInitializer = StaticInitializer_63_DashboardViewModel;
+                userType.SetIsReturnTypeStub();
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 64: // CommunityToolkit.Mvvm.ComponentModel.ObservableObject
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Object"));
+                userType.StaticInitializer = StaticInitializer_64_ObservableObject;
+                xamlType = userType;
+                break;
+            case 65: // Sydavex.Views.FleetPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_65_FleetPage;
+                userType.StaticInitializer = StaticInitializer_65_FleetPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 66: // Sydavex.Views.KioskPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_66_KioskPage;
+                userType.StaticInitializer = StaticInitializer_66_KioskPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 67: // Sydavex.Views.KitchenPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_67_KitchenPage;
+                userType.StaticInitializer = StaticInitializer_67_KitchenPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 68: // Sydavex.Views.LockedPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_68_LockedPage;
+                userType.StaticInitializer = StaticInitializer_68_LockedPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 69: // Sydavex.Views.LoginPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_69_LoginPage;
+                userType.StaticInitializer = StaticInitializer_69_LoginPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 70: // Sydavex.Views.MenuPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_70_MenuPage;
+                userType.StaticInitializer = StaticInitializer_70_MenuPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 71: // Sydavex.Views.MessagePage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_71_MessagePage;
+                userType.StaticInitializer = StaticInitializer_71_MessagePage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 72: // Sydavex.Views.OptionLibraryPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_72_OptionLibraryPage;
+                userType.StaticInitializer = StaticInitializer_72_OptionLibraryPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 73: // Sydavex.Views.OrdersPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_73_OrdersPage;
+                userType.StaticInitializer = StaticInitializer_73_OrdersPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 74: // Sydavex.Views.PendingPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_74_PendingPage;
+                userType.StaticInitializer = StaticInitializer_74_PendingPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 75: // Microsoft.UI.Xaml.Controls.Button
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 76: // Microsoft.UI.Xaml.Controls.NumberBox
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Control"));
+                userType.Activator = Activate_76_NumberBox;
+                userType.StaticInitializer = StaticInitializer_76_NumberBox;
+                userType.AddMemberName("Minimum");
+                userType.AddMemberName("Maximum");
+                userType.AddMemberName("SpinButtonPlacementMode");
+                userType.AddMemberName("PlaceholderText");
+                userType.AddMemberName("AcceptsExpression");
+                userType.AddMemberName("Description");
+                userType.AddMemberName("Header");
+                userType.AddMemberName("HeaderTemplate");
+                userType.AddMemberName("IsWrapEnabled");
+                userType.AddMemberName("LargeChange");
+                userType.AddMemberName("NumberFormatter");
+                userType.AddMemberName("PreventKeyboardDisplayOnProgrammaticFocus");
+                userType.AddMemberName("SelectionFlyout");
+                userType.AddMemberName("SelectionHighlightColor");
+                userType.AddMemberName("SmallChange");
+                userType.AddMemberName("Text");
+                userType.AddMemberName("TextReadingOrder");
+                userType.AddMemberName("ValidationMode");
+                userType.AddMemberName("Value");
+                xamlType = userType;
+                break;
+            case 77: // Microsoft.UI.Xaml.Controls.NumberBoxSpinButtonPlacementMode
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_77_NumberBoxSpinButtonPlacementMode;
+                userType.AddEnumValue("Hidden", global::Microsoft.UI.Xaml.Controls.NumberBoxSpinButtonPlacementMode.Hidden);
+                userType.AddEnumValue("Compact", global::Microsoft.UI.Xaml.Controls.NumberBoxSpinButtonPlacementMode.Compact);
+                userType.AddEnumValue("Inline", global::Microsoft.UI.Xaml.Controls.NumberBoxSpinButtonPlacementMode.Inline);
+                xamlType = userType;
+                break;
+            case 78: // Windows.Globalization.NumberFormatting.INumberFormatter2
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, null);
+                userType.StaticInitializer = StaticInitializer_78_INumberFormatter2;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 79: // Microsoft.UI.Xaml.Controls.Primitives.FlyoutBase
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 80: // Microsoft.UI.Xaml.Media.SolidColorBrush
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 81: // Microsoft.UI.Xaml.TextReadingOrder
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 82: // Microsoft.UI.Xaml.Controls.NumberBoxValidationMode
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_82_NumberBoxValidationMode;
+                userType.AddEnumValue("InvalidInputOverwritten", global::Microsoft.UI.Xaml.Controls.NumberBoxValidationMode.InvalidInputOverwritten);
+                userType.AddEnumValue("Disabled", global::Microsoft.UI.Xaml.Controls.NumberBoxValidationMode.Disabled);
+                xamlType = userType;
+                break;
+            case 83: // Sydavex.Views.Controls.WrapPanel
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Panel"));
+                userType.Activator = Activate_83_WrapPanel;
+                userType.StaticInitializer = StaticInitializer_83_WrapPanel;
+                userType.AddMemberName("HorizontalSpacing");
+                userType.AddMemberName("VerticalSpacing");
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 84: // Microsoft.UI.Xaml.Controls.Panel
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 85: // Sydavex.Views.PosPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_85_PosPage;
+                userType.StaticInitializer = StaticInitializer_85_PosPage;
+                userType.AddMemberName("Vm");
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 86: // Sydavex.ViewModels.PosViewModel
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("CommunityToolkit.Mvvm.ComponentModel.ObservableObject"));
+                userType.StaticInitializer = StaticInitializer_86_PosViewModel;
+                userType.SetIsReturnTypeStub();
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 87: // Sydavex.Views.ReportsPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_87_ReportsPage;
+                userType.StaticInitializer = StaticInitializer_87_ReportsPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 88: // Sydavex.Views.ResourcePage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_88_ResourcePage;
+                userType.StaticInitializer = StaticInitializer_88_ResourcePage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 89: // Sydavex.Views.SettingsPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_89_SettingsPage;
+                userType.StaticInitializer = StaticInitializer_89_SettingsPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 90: // Microsoft.UI.Xaml.Thickness
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.ValueType"));
+                userType.StaticInitializer = StaticInitializer_90_Thickness;
+                userType.AddMemberName("Left");
+                userType.AddMemberName("Top");
+                userType.AddMemberName("Right");
+                userType.AddMemberName("Bottom");
+                xamlType = userType;
+                break;
+            case 91: // Microsoft.UI.Xaml.Controls.NavigationView
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.ContentControl"));
+                userType.Activator = Activate_91_NavigationView;
+                userType.StaticInitializer = StaticInitializer_91_NavigationView;
+                userType.AddMemberName("PaneDisplayMode");
+                userType.AddMemberName("IsBackButtonVisible");
+                userType.AddMemberName("IsSettingsVisible");
+                userType.AddMemberName("OpenPaneLength");
+                userType.AddMemberName("CompactModeThresholdWidth");
+                userType.AddMemberName("ExpandedModeThresholdWidth");
+                userType.AddMemberName("PaneFooter");
+                userType.AddMemberName("AlwaysShowHeader");
+                userType.AddMemberName("AutoSuggestBox");
+                userType.AddMemberName("CompactPaneLength");
+                userType.AddMemberName("ContentOverlay");
+                userType.AddMemberName("DisplayMode");
+                userType.AddMemberName("FooterMenuItems");
+                userType.AddMemberName("FooterMenuItemsSource");
+                userType.AddMemberName("Header");
+                userType.AddMemberName("HeaderTemplate");
+                userType.AddMemberName("IsBackEnabled");
+                userType.AddMemberName("IsPaneOpen");
+                userType.AddMemberName("IsPaneToggleButtonVisible");
+                userType.AddMemberName("IsPaneVisible");
+                userType.AddMemberName("IsTitleBarAutoPaddingEnabled");
+                userType.AddMemberName("MenuItemContainerStyle");
+                userType.AddMemberName("MenuItemContainerStyleSelector");
+                userType.AddMemberName("MenuItemTemplate");
+                userType.AddMemberName("MenuItemTemplateSelector");
+                userType.AddMemberName("MenuItems");
+                userType.AddMemberName("MenuItemsSource");
+                userType.AddMemberName("OverflowLabelMode");
+                userType.AddMemberName("PaneCustomContent");
+                userType.AddMemberName("PaneHeader");
+                userType.AddMemberName("PaneTitle");
+                userType.AddMemberName("PaneToggleButtonStyle");
+                userType.AddMemberName("SelectedItem");
+                userType.AddMemberName("SelectionFollowsFocus");
+                userType.AddMemberName("SettingsItem");
+                userType.AddMemberName("ShoulderNavigationEnabled");
+                userType.AddMemberName("TemplateSettings");
+                xamlType = userType;
+                break;
+            case 92: // Microsoft.UI.Xaml.Controls.NavigationViewPaneDisplayMode
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_92_NavigationViewPaneDisplayMode;
+                userType.AddEnumValue("Auto", global::Microsoft.UI.Xaml.Controls.NavigationViewPaneDisplayMode.Auto);
+                userType.AddEnumValue("Left", global::Microsoft.UI.Xaml.Controls.NavigationViewPaneDisplayMode.Left);
+                userType.AddEnumValue("Top", global::Microsoft.UI.Xaml.Controls.NavigationViewPaneDisplayMode.Top);
+                userType.AddEnumValue("LeftCompact", global::Microsoft.UI.Xaml.Controls.NavigationViewPaneDisplayMode.LeftCompact);
+                userType.AddEnumValue("LeftMinimal", global::Microsoft.UI.Xaml.Controls.NavigationViewPaneDisplayMode.LeftMinimal);
+                xamlType = userType;
+                break;
+            case 93: // Microsoft.UI.Xaml.Controls.NavigationViewBackButtonVisible
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_93_NavigationViewBackButtonVisible;
+                userType.AddEnumValue("Collapsed", global::Microsoft.UI.Xaml.Controls.NavigationViewBackButtonVisible.Collapsed);
+                userType.AddEnumValue("Visible", global::Microsoft.UI.Xaml.Controls.NavigationViewBackButtonVisible.Visible);
+                userType.AddEnumValue("Auto", global::Microsoft.UI.Xaml.Controls.NavigationViewBackButtonVisible.Auto);
+                xamlType = userType;
+                break;
+            case 94: // Microsoft.UI.Xaml.UIElement
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 95: // Microsoft.UI.Xaml.Controls.AutoSuggestBox
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 96: // Microsoft.UI.Xaml.Controls.NavigationViewDisplayMode
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_96_NavigationViewDisplayMode;
+                userType.AddEnumValue("Minimal", global::Microsoft.UI.Xaml.Controls.NavigationViewDisplayMode.Minimal);
+                userType.AddEnumValue("Compact", global::Microsoft.UI.Xaml.Controls.NavigationViewDisplayMode.Compact);
+                userType.AddEnumValue("Expanded", global::Microsoft.UI.Xaml.Controls.NavigationViewDisplayMode.Expanded);
+                xamlType = userType;
+                break;
+            case 97: // System.Collections.Generic.IList`1<Object>
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, null);
+                userType.StaticInitializer = StaticInitializer_97_IList;
+                userType.CollectionAdd = VectorAdd_97_IList;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 98: // Microsoft.UI.Xaml.Controls.StyleSelector
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 99: // Microsoft.UI.Xaml.Controls.DataTemplateSelector
+                xamlType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlSystemBaseType(typeName, type);
+                break;
+            case 100: // Microsoft.UI.Xaml.Controls.NavigationViewOverflowLabelMode
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_100_NavigationViewOverflowLabelMode;
+                userType.AddEnumValue("MoreLabel", global::Microsoft.UI.Xaml.Controls.NavigationViewOverflowLabelMode.MoreLabel);
+                userType.AddEnumValue("NoLabel", global::Microsoft.UI.Xaml.Controls.NavigationViewOverflowLabelMode.NoLabel);
+                xamlType = userType;
+                break;
+            case 101: // Microsoft.UI.Xaml.Controls.NavigationViewSelectionFollowsFocus
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_101_NavigationViewSelectionFollowsFocus;
+                userType.AddEnumValue("Disabled", global::Microsoft.UI.Xaml.Controls.NavigationViewSelectionFollowsFocus.Disabled);
+                userType.AddEnumValue("Enabled", global::Microsoft.UI.Xaml.Controls.NavigationViewSelectionFollowsFocus.Enabled);
+                xamlType = userType;
+                break;
+            case 102: // Microsoft.UI.Xaml.Controls.NavigationViewShoulderNavigationEnabled
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("System.Enum"));
+                userType.StaticInitializer = StaticInitializer_102_NavigationViewShoulderNavigationEnabled;
+                userType.AddEnumValue("WhenSelectionFollowsFocus", global::Microsoft.UI.Xaml.Controls.NavigationViewShoulderNavigationEnabled.WhenSelectionFollowsFocus);
+                userType.AddEnumValue("Always", global::Microsoft.UI.Xaml.Controls.NavigationViewShoulderNavigationEnabled.Always);
+                userType.AddEnumValue("Never", global::Microsoft.UI.Xaml.Controls.NavigationViewShoulderNavigationEnabled.Never);
+                xamlType = userType;
+                break;
+            case 103: // Microsoft.UI.Xaml.Controls.NavigationViewTemplateSettings
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.DependencyObject"));
+                userType.StaticInitializer = StaticInitializer_103_NavigationViewTemplateSettings;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            case 104: // Sydavex.Views.ShellPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_104_ShellPage;
+                userType.StaticInitializer = StaticInitializer_104_ShellPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 105: // Sydavex.Views.SitePage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_105_SitePage;
+                userType.StaticInitializer = StaticInitializer_105_SitePage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 106: // Sydavex.Views.TablesPage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_106_TablesPage;
+                userType.StaticInitializer = StaticInitializer_106_TablesPage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 107: // Sydavex.Views.WelcomePage
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page"));
+                userType.Activator = Activate_107_WelcomePage;
+                userType.StaticInitializer = StaticInitializer_107_WelcomePage;
+                userType.SetIsLocalType();
+                xamlType = userType;
+                break;
+            case 108: // Microsoft.UI.Xaml.Controls.TreeViewNode
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, GetXamlTypeByName("Microsoft.UI.Xaml.DependencyObject"));
+                userType.Activator = Activate_108_TreeViewNode;
+                userType.StaticInitializer = StaticInitializer_108_TreeViewNode;
+                userType.AddMemberName("Children");
+                userType.AddMemberName("Content");
+                userType.AddMemberName("Depth");
+                userType.AddMemberName("HasChildren");
+                userType.AddMemberName("HasUnrealizedChildren");
+                userType.AddMemberName("IsExpanded");
+                userType.AddMemberName("Parent");
+                userType.SetIsBindable();
+                xamlType = userType;
+                break;
+            case 109: // System.Collections.Generic.IList`1<Microsoft.UI.Xaml.Controls.TreeViewNode>
+                userType = new global::Sydavex.Sydavex_XamlTypeInfo.XamlUserType(this, typeName, type, null);
+                userType.StaticInitializer = StaticInitializer_109_IList;
+                userType.CollectionAdd = VectorAdd_109_IList;
+                userType.SetIsReturnTypeStub();
+                xamlType = userType;
+                break;
+            }
+            return xamlType;
+        }
     }
 }
