@@ -125,10 +125,10 @@ public sealed partial class LoginPage : Page
         LocalSettings.Current.Token = res.Token;
         LocalSettings.Current.Save();
         Session.SetProfile(res);
-        // A device the server has not approved yet waits on the pending screen instead of starting
-        // the app.
+        // A device the server has not approved yet waits on the pending screen; an approved one
+        // goes through Route's licence check before the app starts.
         if (!res.Device.Approved) App.Main?.Go(typeof(PendingPage));
-        else App.Main?.StartApp();
+        else App.Main?.Route();
     }
 
     /// Login with a one-time code sent to the phone; the same request sets a new password.

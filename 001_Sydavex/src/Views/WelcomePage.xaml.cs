@@ -431,6 +431,42 @@ public sealed partial class WelcomePage : Page
             Show(Step.ConnectPick);
     }
 
+    /// <summary>
+    /// Polls the center with the claim the signup returned until the new restaurant's server is
+    /// ready for this device, then connects to it as a picked restaurant would. An unreachable
+    /// center is shown and polled again; a refused claim leaves the connect flow, which reaches the
+    /// same restaurant through the owner's phone. Leaving the page cancels the wait.
+    /// </summary>
+    async Task WaitAndClaim()
+    {
+        _poll?.Cancel();
+        var poll = _poll = new CancellationTokenSource();
+        var claim = new JsonObject { ["slug"] = _slug, ["claim"] = _claim, ["hw"] = HardwareId.Get() };
+        while (!poll.IsCancellationRequested)
+        {
+            try
+            {
+                var r = await Api.Center("/claim", claim, poll.Token);
+                if (J.B(r, "ready"))
+                {
+                    UseRestaurant(r);
+                    return;
+                }
+                InfoBar.IsOpen = false;
+            }
+            catch (OperationCanceledException) { return; }
+            catch (OfflineException) { Error(Loc.T("welcome.err.offline")); }
+            catch (ApiException ex)
+            {
+                Show(Step.ConnectPhone);
+                Error(ex.Message);
+                return;
+            }
+            // WhenAny returns on the pause's end or its cancellation without throwing.
+            await Task.WhenAny(Task.Delay(TimeSpan.FromSeconds(3), poll.Token));
+        }
+    }
+
     void UseRestaurant(JsonObject r)
     {
         var s = LocalSettings.Current;
