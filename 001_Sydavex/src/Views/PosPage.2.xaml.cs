@@ -205,7 +205,7 @@ public sealed partial class PosPage : Page
         if (res["customer"] is not JsonObject c)
         {
             Vm.CustomerHint = Loc.T("pos.new_customer");
-            Vm.OfferCashback(null, 0);
+            Vm.OfferCashback(null, 0, null);
             ShowActive(null);
             return;
         }

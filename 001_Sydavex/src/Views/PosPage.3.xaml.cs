@@ -373,7 +373,7 @@ public sealed partial class PosPage
         // Printing runs off the UI thread. When both copies are requested, the && short-circuit
         // skips the kitchen copy if the customer copy fails.
         bool ok = await System.Threading.Tasks.Task.Run(() =>
-            (!customer || new ReceiptPrinter(data).Print()) && (!kitchen || new ReceiptPrinter(data, kitchen: true).Print()));
+            (!customer || new ReceiptPrinter(data, kitchen: false).Print()) && (!kitchen || new ReceiptPrinter(data, kitchen: true).Print()));
         if (!ok)
         {
             ShowToast(Loc.T("pos.print_failed"), InfoBarSeverity.Error);

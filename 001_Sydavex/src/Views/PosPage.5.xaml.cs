@@ -1,8 +1,6 @@
 using System.Diagnostics;
 using System.IO.Ports;
 using System.Text.Json;
-using Sydavex.Models;
-using Sydavex.Services;
 using Sydavex.ViewModels;
 using Microsoft.Data.Sqlite;
 using Microsoft.UI;
@@ -119,7 +117,6 @@ public sealed partial class PosPage : Page
 
     [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler", " 3.0.0.2609")]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    [global::WinRT.WinRTExposedTypeAttribute(typeof(global::WinRT.SydavexVtableClasses.Sydavex_Views_DashboardPage_DashboardPage_obj27_BindingsWinRTTypeDetails))]
     [global::WinRT.WinRTRuntimeClassNameAttribute("Microsoft.UI.Xaml.IDataTemplateExtension")]
     private class PosPage_obj35_Bindings :
         global::Microsoft.UI.Xaml.IDataTemplateExtension,
@@ -336,7 +333,6 @@ public sealed partial class PosPage : Page
 
     [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler", " 3.0.0.2609")]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    [global::WinRT.WinRTExposedTypeAttribute(typeof(global::WinRT.SydavexVtableClasses.Sydavex_Views_DashboardPage_DashboardPage_obj27_BindingsWinRTTypeDetails))]
     [global::WinRT.WinRTRuntimeClassNameAttribute("Microsoft.UI.Xaml.IDataTemplateExtension")]
     private class PosPage_obj40_Bindings :
         global::Microsoft.UI.Xaml.IDataTemplateExtension,
@@ -532,7 +528,6 @@ public sealed partial class PosPage : Page
 
     [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler", " 3.0.0.2609")]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    [global::WinRT.WinRTExposedTypeAttribute(typeof(global::WinRT.SydavexVtableClasses.Sydavex_Views_DashboardPage_DashboardPage_obj27_BindingsWinRTTypeDetails))]
     [global::WinRT.WinRTRuntimeClassNameAttribute("Microsoft.UI.Xaml.IDataTemplateExtension")]
     private class PosPage_obj45_Bindings :
         global::Microsoft.UI.Xaml.IDataTemplateExtension,
@@ -936,7 +931,6 @@ public sealed partial class PosPage : Page
 
     [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler", " 3.0.0.2609")]
     [global::System.Diagnostics.DebuggerNonUserCode]
-    [global::WinRT.WinRTExposedTypeAttribute(typeof(global::WinRT.SydavexVtableClasses.Sydavex_Views_DashboardPage_DashboardPage_obj27_BindingsWinRTTypeDetails))]
     [global::WinRT.WinRTRuntimeClassNameAttribute("Microsoft.UI.Xaml.IDataTemplateExtension")]
     private partial class PosPage_obj89_Bindings :
         global::Microsoft.UI.Xaml.IDataTemplateExtension,

@@ -30,7 +30,11 @@ public sealed partial class PosPage : Page
     private JsonArray? _mapCenter;
     private DispatcherQueueTimer? _searchTimer;
     private CancellationTokenSource? _search;
+    private string _searchQuery = "";
     private int _activeOrderId;
+    private DispatcherQueueTimer? _linesTimer;
+    private bool _linesRoomy;
+    private Flyout? _linesFlyout;
 
     public PosViewModel Vm { get; } = new();
 
@@ -287,6 +291,6 @@ public sealed partial class PosPage : Page
         if (p.Options.Any(g => g.Kind == "variant"))
             ShowVariants(sender as FrameworkElement ?? this, p);
         else if (await HasRoom(p, 1))
-            Vm.Add(p, DefaultOptions(p));
+            Vm.Add(p, DefaultOptions(p), 1, null);
     }
 }

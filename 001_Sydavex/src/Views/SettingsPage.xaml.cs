@@ -452,7 +452,7 @@ public sealed partial class SettingsPage : Page
             };
             // Printing runs off the UI thread, and only its true/false result returns to pick the
             // message.
-            bool ok = await Task.Run(() => new ReceiptPrinter(sample).Print());
+            bool ok = await Task.Run(() => new ReceiptPrinter(sample, kitchen: false).Print());
             Info(Loc.T(ok ? "set.test_print_ok" : "pos.print_failed"), ok ? InfoBarSeverity.Success : InfoBarSeverity.Error);
         };
         var sound = LocalToggle("set.sound", settings.SoundEnabled, v => settings.SoundEnabled = v);
