@@ -32,7 +32,8 @@ public static class LocalizationFacts
         {
             var stored = J.S(now, key) ?? "";
             var untouched = stored == (J.S(_before, key) ?? "");
-            if (stored != value && (stored.Trim() == "" || Loc.Lang == "en" && untouched)) body[key] = value;
+            // The English settings form asks for every fact but the English shop name.
+            if (stored != value && (stored.Trim() == "" || Loc.Lang == "en" && untouched && key == "site_name_en")) body[key] = value;
         }
         Derived.Clear();
         if (body.Count == 0) return;
