@@ -64,7 +64,8 @@ public sealed class Service : IDisposable
         {
             try { if ((await Http.GetAsync("/api/health")).IsSuccessStatusCode) return; }
             catch (HttpRequestException) { }
-            if (_proc is { HasExited: true } && i == 0 && _proc.ExitCode != 0) throw new InvalidOperationException($"service exited with {_proc.ExitCode}");
+            // The one started here may have handed over to a restart (exit 0); any other exit is a failure.
+            if (_proc is { HasExited: true, ExitCode: not 0 }) throw new InvalidOperationException($"service exited with {_proc.ExitCode}");
             await Task.Delay(200);
         }
         throw new TimeoutException("service did not answer /api/health");

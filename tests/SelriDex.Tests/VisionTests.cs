@@ -68,7 +68,8 @@ public class VisionTests
         var saved = Path.Combine(s.Data, "snap.jpg");
         var (code, output) = s.Run("--grab", $"http://127.0.0.1:{port}/snap.jpg", saved);
         Assert.True(code == 0, output);
-        Assert.Equal((160, 120), (Img.Load(saved)!.W, Img.Load(saved)!.H));
+        var grabbed = Img.Load(saved)!;
+        Assert.Equal((160, 120), (grabbed.W, grabbed.H));
 
         var rtspPort = Service.FreePort();
         using var camera = Process.Start(new ProcessStartInfo("/usr/bin/python3", [RtspCamera, rtspPort.ToString(), "320x240"])
