@@ -78,6 +78,24 @@ public class PageTests
     }
 
     [Fact]
+    public async Task StreamWaiterWakesOnATableChange_NotOnEachCycle()
+    {
+        // The parts of the state that VisionService.Publish changes on every cycle, and one table.
+        object State(int cycle, string status) => new
+        {
+            lastCycle = DateTime.Now.AddSeconds(cycle), daemon = new { cycleMs = cycle },
+            tables = new[] { new { table = 1, status } },
+        };
+        SelriDex.Core.StateHub.Set(State(0, "free"));
+        var wait = SelriDex.Core.StateHub.Wait(TimeSpan.FromSeconds(10), CancellationToken.None);
+        SelriDex.Core.StateHub.Set(State(1, "free"));
+        await Task.Delay(300);
+        Assert.False(wait.IsCompleted);
+        SelriDex.Core.StateHub.Set(State(2, "occupied"));
+        await wait.WaitAsync(TimeSpan.FromSeconds(3));
+    }
+
+    [Fact]
     public async Task PosSyncGivesTheSetupPageItsTablesAndActivityMarksBusy()
     {
         using var s = await new Service().Serve();

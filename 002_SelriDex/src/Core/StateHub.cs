@@ -16,14 +16,14 @@ public static class StateHub
 
     public static string Json { get { lock (Gate) return _json; } }
 
-    // "at" and "engine" change every frame and would defeat long-poll
+    // "lastCycle" and "daemon" change every cycle and would defeat long-poll
     // comparisons, so exclude them when deciding whether a view changed.
     public static void Set(object state)
     {
         var j = JsonSerializer.Serialize(state, ConfigStore.Json);
         using var doc = JsonDocument.Parse(j);
         var fp = string.Join('|', doc.RootElement.EnumerateObject()
-            .Where(p => p.Name is not ("at" or "engine")).Select(p => p.Value.GetRawText()));
+            .Where(p => p.Name is not ("lastCycle" or "daemon")).Select(p => p.Value.GetRawText()));
         TaskCompletionSource? wake = null;
         lock (Gate)
         {
