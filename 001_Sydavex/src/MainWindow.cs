@@ -50,6 +50,8 @@ public sealed partial class MainWindow : Window
         // Unauthorized may be raised off the UI thread, so the lock screen is queued onto the
         // window's dispatcher.
         Api.Unauthorized += _ => DispatcherQueue.TryEnqueue(() => ShowLocked("revoked"));
+        // SyncService raises Revoked on the UI thread already.
+        SyncService.Revoked += () => ShowLocked("revoked");
         ApplyChrome();
     }
 
@@ -116,6 +118,7 @@ public sealed partial class MainWindow : Window
     {
         SyncService.Stop();
         CustomerDisplay.Stop();
+        VisionBridge.Stop();
         Go(typeof(LockedPage), reason);
     }
 
@@ -123,6 +126,7 @@ public sealed partial class MainWindow : Window
     {
         SyncService.Stop();
         CustomerDisplay.Stop();
+        VisionBridge.Stop();
         Core.Telephony.CallerId.Stop();
         Session.SignOut();
         Go(typeof(LoginPage));

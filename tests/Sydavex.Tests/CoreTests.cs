@@ -3,6 +3,7 @@ using System.Security.Cryptography;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using Sydavex.Core;
+using Sydavex.Core.Telephony;
 
 namespace Sydavex.Tests;
 
@@ -129,6 +130,16 @@ public class CoreTests
         restart.Unload();
         using var server = new Server();
         await Until(() => LocalDb.ServerCode(o.Uuid) != null);
+    }
+
+    [Fact]
+    public void CallerId_ReportsTheNumberInTheFormCustomersAreSavedUnder()
+    {
+        LocalSettings.Current.AreaCode = "021";
+        CallerId.Simulate("+98 912 123 4567", 2);
+        Assert.Equal((2, "09121234567"), (CallerId.Last!.Line, CallerId.Last.Phone));
+        CallerId.Simulate("88776655", 1);
+        Assert.Equal("02188776655", CallerId.Last.Phone);
     }
 
     [Fact]

@@ -377,6 +377,7 @@ public sealed partial class WelcomePage : Page
             {
                 ["phone"] = Fmt.Latin(_phone.Text.Trim()),
                 ["code"] = Fmt.Latin(_code.Text.Trim()),
+                ["password"] = _pass1.Password,
                 ["name"] = _name.Text.Trim(),
                 ["name_en"] = _nameEn.Text.Trim(),
                 ["currency"] = (_currency.SelectedItem as ComboBoxItem)?.Tag as string ?? "",

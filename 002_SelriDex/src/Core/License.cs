@@ -90,7 +90,7 @@ public static class License
         // active.
         if (til <= 0) return new(SubscriptionState.Active, 0, 0, ""); // older POS build
         var grace = til + GraceDays * 86400L;
-        // With til=T: Active up to T-7 days, Warn up to T, Grace up to T+7 days, then Expired.
+        // With til=T: Active up to T-7 days, Ending up to T, Grace up to T+7 days, then Expired.
         var state = nowS <= til - WarnDays * 86400L ? SubscriptionState.Active
             : nowS <= til ? SubscriptionState.Ending
             : nowS <= grace ? SubscriptionState.Grace : SubscriptionState.Expired;

@@ -212,21 +212,6 @@ public static class CallerId
         return all.Length >= 4 ? (1, all) : null;
     }
 
-    /// <summary>
-    /// A reported number in the form customers are saved under: digits only (any script), a
-    /// leading + kept; ten digits without the trunk 0 get it back; a local number (up to eight
-    /// digits, no leading 0) gets the settings' area code in front: 88776655, area 021 → 02188776655.
-    /// </summary>
-    internal static string Normalize(string raw, string areaCode)
-    {
-        var d = Digits(raw);
-        if (raw.TrimStart().StartsWith('+')) return "+" + d;
-        if (d.StartsWith('0')) return d;
-        if (d.Length == 10) return "0" + d;
-        var area = Digits(areaCode).TrimStart('0');
-        return d.Length <= 8 && area != "" ? "0" + area + d : d;
-    }
-
     private static string Digits(string s)
     {
         var b = new StringBuilder(s.Length);
@@ -237,7 +222,7 @@ public static class CallerId
 
     private static void Report(int line, string number, bool fromUnit)
     {
-        var call = new IncomingCall(Math.Max(1, line), Normalize(number, LocalSettings.Current.AreaCode), AppClock.Now);
+        var call = new IncomingCall(Math.Max(1, line), Fmt.Phone(number, LocalSettings.Current.AreaCode), AppClock.Now);
         lock (Gate)
         {
             if (fromUnit && _lastRaw is { } prev && prev.Line == call.Line && prev.Phone == call.Phone && call.At - prev.At < Repeat) return;
