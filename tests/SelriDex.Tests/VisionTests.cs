@@ -90,17 +90,7 @@ public class VisionTests
         Assert.Contains("Connection refused", output);
     }
 
-    private static string RtspCamera => Path.Combine(Root, "stubs", "rtsp_camera.py");
-
-    private static string Root
-    {
-        get
-        {
-            var d = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(d.FullName, "Program.sln"))) d = d.Parent!;
-            return d.FullName;
-        }
-    }
+    private static string RtspCamera => Path.Combine(Repo.Root, "stubs", "rtsp_camera.py");
 
     [Fact]
     public void BenchPrintsTheEngineTiming()

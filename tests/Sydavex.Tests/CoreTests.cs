@@ -1,9 +1,9 @@
-using System.Runtime.Loader;
 using System.Security.Cryptography;
 using System.Text.Json;
 using System.Text.Json.Nodes;
 using Sydavex.Core;
 using Sydavex.Core.Telephony;
+using Sydavex.ViewModels;
 
 namespace Sydavex.Tests;
 
@@ -25,43 +25,36 @@ public class CoreTests
         """);
 
     [Fact]
-    public async Task Sale_IsPricedQueuedAndPushedToTheServer()
-    {
-        using var server = new Server { Menu = Menu };
-        Assert.True(await Catalog.Refresh());
-        var o = Sell("pickup", paid: true, Line(1, 2, 11));
-        // 2 × (100000 + 10000) = 220000, tax 19800, service 22000, packaging 2 × 5000.
-        Assert.Equal((19_800, 22_000, 10_000, 271_800), (o.Tax, o.Service, o.Packaging, o.Total));
-        Assert.Equal("delivered", o.Status);
-        await Until(() => LocalDb.ServerCode(o.Uuid) != null);
-        var sent = server.Seen.Where(r => r.Path == "/pos/sync").SelectMany(r => J.Arr(r.Body, "orders")).Last(x => J.S(x, "uuid") == o.Uuid);
-        Assert.Equal(271_800, J.L(sent, "total"));
-        Assert.Equal("S-" + o.Uuid[..4], PosStore.ServerCode(o));
-    }
-
-    [Fact]
     public async Task Shift_OpensAndCloses_EvenWhenTheClockStepsBack()
     {
         // A menu with no pricing rules: no lists of types that pay service or packaging.
-        using var server = new Server();
-        Assert.True(await Catalog.Refresh());
+        using var server = new Server { Menu = Server.Json("""{ "ok": true, "products": [ { "id": 4, "name": "Bread", "price": 30000 } ] }""") };
         var shift = ShiftStore.Open(50_000);
         Assert.Equal(shift.Uuid, ShiftStore.Current?.Uuid);
-        Sell("dine_in", paid: true, new OrderLineItem { Name = "Bread", UnitPrice = 30_000 });
+        var vm = await PosTests.Till("pickup");
+        vm.Add(Catalog.Product(4)!, [], 1, null);
+        vm.AddPayments([new OrderPayment { Method = "cash", Amount = vm.Order.Total }]);
+        vm.Save();
         Assert.Equal((30_000L, 0L, 0L, 1), ShiftStore.Totals(shift));
         // The server's clock is an hour behind this PC's, so the till's clock steps back.
         AppClock.Sync(new ServerClock { ServerMs = DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeMilliseconds() }, TimeSpan.Zero);
         ShiftStore.Close(shift, 80_000, "counted");
         Assert.Null(ShiftStore.Current);
-        await Until(() => server.Seen.Any(r => r.Path == "/pos/sync"
+        await Server.Until(() => server.Seen.Any(r => r.Path == "/pos/sync"
             && J.Arr(r.Body, "shifts").Any(x => J.S(x, "uuid") == shift.Uuid && J.L(x, "counted_cash") == 80_000)));
     }
 
     [Fact]
     public async Task Receipt_ListsTheSalesLines()
     {
-        using (new Server { Menu = Menu }) Assert.True(await Catalog.Refresh());
-        var o = Priced("pickup", Line(1, 2, 11), Line(2, 1));
+        PosViewModel vm;
+        using (new Server { Menu = Menu }) vm = await PosTests.Till("pickup");
+        var kebab = Catalog.Product(1)!;
+        vm.Add(kebab, [PosTests.Pick(kebab, 0, 11)], 2, null);
+        vm.Add(Catalog.Product(2)!, [], 1, null);
+        var o = vm.Order;
+        // 240000, tax 21600, service 24000, packaging 3 × 5000.
+        Assert.Equal((21_600, 24_000, 15_000, 300_600), (o.Tax, o.Service, o.Packaging, o.Total));
         var r = ReceiptData.From(o);
         Assert.Equal(["کباب", "چای"], r.Lines.Select(l => l.Name));
         Assert.Equal((2, "نان اضافه", 220_000L), (r.Lines[0].Qty, r.Lines[0].Options, r.Lines[0].Total));
@@ -72,13 +65,14 @@ public class CoreTests
     [Fact]
     public async Task Stock_IsChargedBySaleAndReturnedByCancel()
     {
-        using (new Server { Menu = Menu }) Assert.True(await Catalog.Refresh());
+        PosViewModel vm;
+        using (new Server { Menu = Menu }) vm = await PosTests.Till("pickup");
         LocalSettings.Current.ServerUrl = Server.Gone();
-        var o = Sell("dine_in", paid: false, Line(3, 1));
+        vm.Add(Catalog.Product(3)!, [], 1, null);
+        vm.Save();
         // The set draws two teas: three left, so one more set.
         Assert.Equal((3, 3, 1), (Stock.Item(2)!.Left, Catalog.Product(2)!.StockLeft, Catalog.Product(3)!.StockLeft));
-        o.Status = "canceled";
-        PosStore.Save(o);
+        vm.Cancel(null);
         Assert.Equal(5, Stock.Item(2)!.Left);
     }
 
@@ -114,22 +108,6 @@ public class CoreTests
         }, null);
         Assert.Equal(LicenseState.Invalid, LicenseGuard.Check());
         Assert.False(LicenseGuard.Has("table_vision"));
-    }
-
-    [Fact]
-    public async Task Outbox_KeepsASaleMadeOffline_AcrossARestart()
-    {
-        LocalSettings.Current.ServerUrl = Server.Gone();
-        var o = Sell("dine_in", paid: false, new OrderLineItem { Name = "Water", UnitPrice = 5_000 });
-        await Until(() => SyncService.State == ConnState.Offline);
-        // A fresh start: the app's assembly loaded anew, with nothing of this run in memory.
-        var restart = new AssemblyLoadContext("restart", isCollectible: true);
-        var db = restart.LoadFromAssemblyPath(typeof(LocalDb).Assembly.Location).GetType(typeof(LocalDb).FullName!)!;
-        var pending = (System.Collections.IEnumerable)db.GetMethod(nameof(LocalDb.Pending))!.Invoke(null, [50])!;
-        Assert.Contains(o.Uuid, pending.Cast<object>().Select(i => i.GetType().GetProperty("Uuid")!.GetValue(i)));
-        restart.Unload();
-        using var server = new Server();
-        await Until(() => LocalDb.ServerCode(o.Uuid) != null);
     }
 
     [Fact]
@@ -176,45 +154,5 @@ public class CoreTests
         };
         var ex = await Assert.ThrowsAsync<ApiException>(() => Api.Post("/login", new JsonObject(), AppJson.Default.LoginResponse));
         Assert.Equal((200, "bad_credentials", "Wrong password"), (ex.Status, ex.Code, ex.Message));
-    }
-
-    /// <summary>A line as the POS adds it: the product with the picked options, priced from the catalog.</summary>
-    private static OrderLineItem Line(int productId, int qty, params int[] optionIds)
-    {
-        var p = Catalog.Product(productId)!;
-        var options = p.Options.SelectMany(g => g.Items.Where(i => optionIds.Contains(i.Id))
-            .Select(i => new LineOption { Group = g.Name, Name = i.Name ?? "", Price = i.Price, ItemId = i.Id })).ToList();
-        return new OrderLineItem { ProductId = p.Id, Name = p.Name, UnitPrice = p.Price, Qty = qty, Options = options, OptionsPrice = options.Sum(x => x.Price) };
-    }
-
-    private static PosOrder Priced(string type, params OrderLineItem[] lines)
-    {
-        var o = new PosOrder { Type = type, Items = [.. lines] };
-        Pricing.Apply(o);
-        return o;
-    }
-
-    /// <summary>What the POS does on charging: price, take the money into the open shift, number,
-    /// move on the order flow and save (which queues it and kicks the sync).</summary>
-    private static PosOrder Sell(string type, bool paid, params OrderLineItem[] lines)
-    {
-        var o = Priced(type, lines);
-        if (paid) o.Payments.Add(new OrderPayment { Method = "cash", Amount = o.Total, At = Fmt.Stamp(AppClock.Now) });
-        o.ShiftUuid = ShiftStore.Current?.Uuid;
-        o.TicketNo = PosStore.NextTicket();
-        OrderFlow.Apply(o);
-        PosStore.Save(o);
-        return o;
-    }
-
-    /// <summary>Waits up to ten seconds for done, nudging the sync meanwhile.</summary>
-    private static async Task Until(Func<bool> done)
-    {
-        for (var i = 0; i < 100 && !done(); i++)
-        {
-            SyncService.Kick();
-            await Task.Delay(100);
-        }
-        Assert.True(done());
     }
 }

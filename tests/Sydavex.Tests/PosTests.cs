@@ -1,3 +1,4 @@
+using System.Runtime.Loader;
 using System.Text.Json.Nodes;
 using Sydavex.Core;
 using Sydavex.Core.Payments;
@@ -93,7 +94,7 @@ public class PosTests
     }
 
     [Fact]
-    public async Task OrderSentOffline_IsPushedLater()
+    public async Task OrderSentOffline_IsKeptAcrossARestart_AndPushedLater()
     {
         PosViewModel vm;
         using (new Server { Menu = Menu }) vm = await Till("pickup");
@@ -101,16 +102,23 @@ public class PosTests
         vm.Add(Catalog.Product(11)!, [], 3, null);
         vm.Save();
         var uuid = vm.Order.Uuid;
-        await Until(() => SyncService.State == ConnState.Offline);
+        await Server.Until(() => SyncService.State == ConnState.Offline);
         Assert.Null(LocalDb.ServerCode(uuid));
+        // A fresh start: the app's assembly loaded anew, with nothing of this run in memory.
+        var restart = new AssemblyLoadContext("restart", isCollectible: true);
+        var db = restart.LoadFromAssemblyPath(typeof(LocalDb).Assembly.Location).GetType(typeof(LocalDb).FullName!)!;
+        var pending = (System.Collections.IEnumerable)db.GetMethod(nameof(LocalDb.Pending))!.Invoke(null, [50])!;
+        Assert.Contains(uuid, pending.Cast<object>().Select(i => i.GetType().GetProperty("Uuid")!.GetValue(i)));
+        restart.Unload();
         using var server = new Server { Menu = Menu };
-        await Until(() => LocalDb.ServerCode(uuid) != null);
+        await Server.Until(() => LocalDb.ServerCode(uuid) != null);
         var sent = server.Seen.Where(r => r.Path == "/pos/sync").SelectMany(r => J.Arr(r.Body, "orders")).Last(o => J.S(o, "uuid") == uuid);
         Assert.Equal(99_000, J.L(sent, "total"));
+        Assert.Equal("S-" + uuid[..4], PosStore.ServerCode(vm.Order));
     }
 
     /// <summary>The page's start: the menu from the server, the view model loaded, the mode picked.</summary>
-    private static async Task<PosViewModel> Till(string mode)
+    internal static async Task<PosViewModel> Till(string mode)
     {
         Assert.True(await Catalog.Refresh());
         var vm = new PosViewModel();
@@ -119,20 +127,10 @@ public class PosTests
         return vm;
     }
 
-    private static LineOption Pick(Product p, int group, int itemId)
+    internal static LineOption Pick(Product p, int group, int itemId)
     {
         var g = p.Options[group];
         var it = g.Items.Single(i => i.Id == itemId);
         return new LineOption { Group = g.Name, Name = it.Name ?? "", Price = it.Price, ItemId = it.Id };
-    }
-
-    private static async Task Until(Func<bool> done)
-    {
-        for (var i = 0; i < 100 && !done(); i++)
-        {
-            SyncService.Kick();
-            await Task.Delay(100);
-        }
-        Assert.True(done());
     }
 }

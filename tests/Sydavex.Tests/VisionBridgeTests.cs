@@ -48,10 +48,8 @@ public class VisionBridgeTests
     {
         get
         {
-            var d = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!File.Exists(Path.Combine(d.FullName, "Program.sln"))) d = d.Parent!;
             var name = OperatingSystem.IsWindows() ? "SelriDex.exe" : "SelriDex";
-            return Directory.GetFiles(Path.Combine(d.FullName, "002_SelriDex", "bin"), name, SearchOption.AllDirectories)
+            return Directory.GetFiles(Path.Combine(Repo.Root, "002_SelriDex", "bin"), name, SearchOption.AllDirectories)
                 .OrderByDescending(File.GetLastWriteTimeUtc).First();
         }
     }
