@@ -46,6 +46,8 @@ public class PosTests
         Assert.Equal((700_000L, 70_000L, 770_000L), (vm.Order.Subtotal, vm.Order.Tax, vm.Order.Total));
         Assert.Equal(Fmt.Money(770_000, symbol: true), vm.TotalText);
         Assert.Equal(11, Assert.Single(vm.Upsells).Product.Id);
+        // A tile's relative image address is used as given.
+        Assert.Equal("uploads/pizza.jpg", Catalog.LocalImage("uploads/pizza.jpg"));
     }
 
     [Fact]

@@ -256,6 +256,7 @@ public static class Catalog
     public static string? LocalImage(string? url)
     {
         if (string.IsNullOrEmpty(url)) return null;
+        if (!Uri.TryCreate(url, UriKind.Absolute, out _)) return Reachable(url);
         var p = CacheFile(url);
         return File.Exists(p) ? p : Reachable(url);
     }
@@ -264,7 +265,7 @@ public static class Catalog
     private static string CacheFile(string url)
     {
         // Throws UriFormatException on a relative or malformed URL; CacheImages catches that per
-        // image, but LocalImage lets it escape.
+        // image, and LocalImage checks for it before calling.
         var ext = Path.GetExtension(new Uri(url).AbsolutePath).ToLowerInvariant();
         // Sixteen hex characters of SHA-1 of the full URL, so the same image under a different
         // query string is cached twice. A URL with no extension gets a file with none.

@@ -50,13 +50,14 @@ public sealed class ProductTile
     {
         get
         {
-            // The bitmap is built on first read and only when Catalog returns a local file;
+            // The bitmap is built on first read and only when Catalog returns an absolute address;
             // otherwise it stays null and is looked up again on the next read.
-            if (_image == null && Catalog.LocalImage(Product.Image) is { } local)
+            if (_image == null && Catalog.LocalImage(Product.Image) is { } local
+                && Uri.TryCreate(local, UriKind.Absolute, out var uri))
                 _image = new BitmapImage
                 {
                     DecodePixelWidth = 320,
-                    UriSource = new Uri(local),
+                    UriSource = uri,
                 };
             return _image;
         }

@@ -156,9 +156,7 @@ public sealed class SitePreview
     /// <summary>The picture at a stored or local address, or null when there is none.</summary>
     static Image? Picture(string? url, double height)
     {
-        string? at;
-        // A relative or malformed stored address throws in the image cache's lookup.
-        try { at = Catalog.LocalImage(url); } catch (UriFormatException) { return null; }
+        var at = Catalog.LocalImage(url);
         if (at is null || !Uri.TryCreate(at, UriKind.Absolute, out var uri)) return null;
         return new Image { Height = height, Source = new BitmapImage(uri) { DecodePixelHeight = (int)height * 2 } };
     }
