@@ -96,6 +96,19 @@ public class PosTests
     }
 
     [Fact]
+    public async Task Payment_OnATerminalDriverThatLogsToItsErrorStream_IsApproved()
+    {
+        // The driver writes more diagnostics than a pipe holds before it reads the request.
+        var dir = Directory.CreateTempSubdirectory().FullName;
+        var exe = Path.Combine(dir, "driver");
+        File.WriteAllText(exe, "#!/bin/sh\nhead -c 200000 /dev/zero | tr '\\0' x >&2\nread request\necho '{\"ok\":true,\"rrn\":\"4711\"}'\n");
+        File.SetUnixFileMode(exe, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+        var driver = new DriverInfo { Id = "bank", Folder = dir, ExePath = exe, PurchaseTimeoutMs = 5000 };
+        var r = await new ExternalTerminal(driver, "COM1", "Bank").Purchase(50_000, "order-1", CancellationToken.None);
+        Assert.Equal((true, "4711"), (r.Ok, r.Reference));
+    }
+
+    [Fact]
     public async Task OrderSentOffline_IsKeptAcrossARestart_AndPushedLater()
     {
         PosViewModel vm;

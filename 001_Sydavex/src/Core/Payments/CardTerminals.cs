@@ -387,6 +387,8 @@ public sealed class ExternalTerminal(DriverInfo driver, string port, string name
             StandardInputEncoding = new System.Text.UTF8Encoding(false),
         };
         using var p = System.Diagnostics.Process.Start(psi) ?? throw new InvalidOperationException("driver did not start");
+        // Drain the driver's diagnostic output so a full error pipe cannot block it.
+        p.BeginErrorReadLine();
         await p.StandardInput.WriteLineAsync(request.ToJsonString());
         // Closing stdin signals end of request to a driver that reads until EOF.
         p.StandardInput.Close();
