@@ -66,7 +66,7 @@ public static class VisionBridge {
                     _status = [];
                     _ui?.TryEnqueue(() => Changed?.Invoke());
                 }
-            } catch (Exception ex) when (ex is not OperationCanceledException) {
+            } catch (Exception ex) when (ex is not OperationCanceledException || !ct.IsCancellationRequested) {
                 // The agent may still be starting up — retry on the next round.
             }
             try { await Task.Delay(TimeSpan.FromSeconds(Licensed ? 5 : 20), ct); } catch (OperationCanceledException) { break; }
