@@ -70,6 +70,11 @@ public class PosTests
         Assert.Equal(("delivery", "phone", "preparing", "09121234567"), (saved.Type, saved.Channel, saved.Status, saved.CustomerPhone));
         Assert.Equal((25_000L, 91_000L), (saved.Delivery, saved.Total));
         Assert.StartsWith("T-", Invoice.Of(saved));
+        // Lowered and saved, then raised back: the kitchen already made both.
+        vm.Change(0, -1);
+        vm.Save();
+        vm.Change(0, 1);
+        Assert.Empty(vm.Save());
     }
 
     [Fact]

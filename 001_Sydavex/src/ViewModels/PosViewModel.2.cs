@@ -462,9 +462,9 @@ public sealed partial class PosViewModel : ObservableObject
             if (line.Qty > printed)
                 forKitchen.Add(new OrderLineItem { Name = line.Name, Qty = line.Qty - printed,
                     Options = line.Options, Note = line.Note });
-            // Records the full current quantity even when it fell, so a lowered quantity that is
-            // raised again only prints the amount above what was sent.
-            Order.KitchenPrinted[line.Key] = line.Qty;
+            // Keeps the highest quantity sent even when the current one fell, so a lowered quantity
+            // that is raised again only prints the amount above what was sent.
+            Order.KitchenPrinted[line.Key] = Math.Max(printed, line.Qty);
         }
 
         OrderFlow.Apply(Order);
