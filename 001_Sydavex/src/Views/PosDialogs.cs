@@ -287,8 +287,10 @@ public static class PosDialogs
         };
         refresh();
         // Returns only the payments added in this dialog, not order.Payments. Cancel discards them
-        // all, including reader payments that the reader has already confirmed.
-        return await dlg.ShowAsync() == ContentDialogResult.Primary ? added : null;
+        // all, except reader payments that the reader has already confirmed.
+        if (await dlg.ShowAsync() == ContentDialogResult.Primary) return added;
+        var charged = added.Where(p => p.Method == "card_reader").ToList();
+        return charged.Count > 0 ? charged : null;
     }
 
     /// <summary>Round-number Rial notes for the quick-cash shortcuts; other
