@@ -19,6 +19,7 @@ namespace Sydavex.Views;
 public sealed partial class ReportsPage : Page
 {
     private JsonObject? _products;
+    private int _loadSeq;
     private readonly StackPanel _body = new() { Spacing = 18 };
     private readonly Microsoft.UI.Xaml.Controls.ProgressRing _busy = new() { Width = 28, Height = 28 };
     private readonly InfoBar _bar = new() { IsClosable = true };
@@ -132,6 +133,7 @@ public sealed partial class ReportsPage : Page
 
     private async Task Load()
     {
+        var seq = ++_loadSeq;
         _busy.IsActive = true;
         try
         {
@@ -142,6 +144,7 @@ public sealed partial class ReportsPage : Page
             // OfflineException, the whole page switches to the error bar, and any other exception
             // type propagates. Results are read only after all three have completed.
             await Task.WhenAll(summary, products, shifts);
+            if (seq != _loadSeq) return;
             // The last successful product response is kept for Export. It is assigned only when
             // every request succeeded.
             _products = products.Result;
@@ -149,6 +152,7 @@ public sealed partial class ReportsPage : Page
         }
         catch (Exception ex) when (ex is ApiException or OfflineException)
         {
+            if (seq != _loadSeq) return;
             // Old charts are cleared so that stale figures never stay on screen next to the error.
             _body.Children.Clear();
             _bar.Severity = InfoBarSeverity.Error;
@@ -156,7 +160,7 @@ public sealed partial class ReportsPage : Page
             _bar.IsOpen = true;
             _body.Children.Add(_bar);
         }
-        finally { _busy.IsActive = false; }
+        finally { if (seq == _loadSeq) _busy.IsActive = false; }
     }
 
     private void Render(JsonObject s, JsonObject p, JsonObject sh)
