@@ -297,7 +297,15 @@ public sealed partial class ResourcePage : Page
     {
         // The reload runs only after the action succeeds. Only API and offline errors are caught;
         // any other exception propagates to the caller.
-        try { await action(); await Reload(); }
+        try
+        {
+            // An earlier message is closed first, so only what this action shows is kept open.
+            ErrorBar.IsOpen = false;
+            await action();
+            var shown = ErrorBar.IsOpen;
+            await Reload();
+            if (shown && !ErrorBar.IsOpen) ErrorBar.IsOpen = true;
+        }
         catch (Exception ex) when (ex is ApiException or OfflineException) { ShowError(ex.Message); }
     }
 
