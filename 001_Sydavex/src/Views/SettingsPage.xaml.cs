@@ -124,6 +124,8 @@ public sealed partial class SettingsPage : Page
     JsonObject _values = [];
     string _section = "store";
     readonly Dictionary<string, RadioButton> _tabs = [];
+    Action? _terminalsUnhook;   // removes the card-terminal list's Changed handler
+    Action? _callerIdUnhook;    // removes the caller-ID status line's StatusChanged handler
 
     public SettingsPage()
     {
@@ -176,6 +178,11 @@ public sealed partial class SettingsPage : Page
         Grid.SetRow(scroll, 2);
         _root.Children.Add(scroll);
         Content = _root;
+        Unloaded += (_, _) =>
+        {
+            _terminalsUnhook?.Invoke(); _terminalsUnhook = null;
+            _callerIdUnhook?.Invoke(); _callerIdUnhook = null;
+        };
         Loaded += async (_, _) =>
         {
             if (Session.Can("settings"))
@@ -548,9 +555,11 @@ public sealed partial class SettingsPage : Page
             list.Children.Add(Dialogs.Caption(Loc.T("set.drivers", CardTerminals.Drivers.Count) + "  ·  " + CardTerminals.DriversDir));
         }
         Show();
-        // The handler is never removed here, so each render of the device section adds one more
-        // subscription.
-        CardTerminals.Changed += () => DispatcherQueue.TryEnqueue(Show);
+        // The previous render's handler is removed first, and the current one on unload.
+        _terminalsUnhook?.Invoke();
+        void Handler() => DispatcherQueue.TryEnqueue(Show);
+        CardTerminals.Changed += Handler;
+        _terminalsUnhook = () => CardTerminals.Changed -= Handler;
         // The toggle's own save runs after this lambda, so Detect starts before the setting is
         // written; its task is not awaited.
         var simulate = LocalToggle("terminal.simulator", s.TerminalSimulator, v => { s.TerminalSimulator = v; CardTerminals.Detect(); });
@@ -634,11 +643,12 @@ public sealed partial class SettingsPage : Page
         // The live state speaks (CALLER_ID_STATUS.md) — a port held by the
         // wrong app must not read as a device that ignores incoming calls.
         var status = Dialogs.Caption(CallerId.Status);
-        // Updated live while the page is shown; unhooked when it unloads.
+        // Updated live while the page is shown; the previous render's handler is removed first,
+        // and the current one on unload, so the status event does not keep this page alive.
+        _callerIdUnhook?.Invoke();
         void Handler() => DispatcherQueue.TryEnqueue(() => status.Text = CallerId.Status);
         CallerId.StatusChanged += Handler;
-        // Unhooked on unload so the status event does not keep this page alive.
-        Unloaded += (_, _) => CallerId.StatusChanged -= Handler;
+        _callerIdUnhook = () => CallerId.StatusChanged -= Handler;
         var detect = new Button { Content = Loc.T("set.detect"), Style = (Style)Application.Current.Resources["GhostPill"] };
         detect.Click += (_, _) => RefillSources();
         var test = new Button { Content = Loc.T("call.test"), Style = (Style)Application.Current.Resources["GhostPill"] };
