@@ -815,10 +815,11 @@ public sealed partial class SitePage : Page
                 {
                     ["ordering_enabled"] = order.IsOn ? "1" : "0",
                 });
-                // The status flag and the cached setting are kept equal, so the online section's
-                // toggle and this switch agree.
+                // The status flag and the cached setting are kept equal, and an online section on
+                // show is rebuilt from them, so its toggle and this switch agree.
                 _status["ordering"] = order.IsOn;
                 _values["ordering_enabled"] = order.IsOn ? "1" : "0";
+                if (_section == "online") FillSection(content);
                 orderHint.Text = Loc.T(order.IsOn ? "site.ordering_on" : "site.ordering_off");
                 Info(Loc.T("form.saved"));
             }
