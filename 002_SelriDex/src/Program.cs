@@ -364,7 +364,10 @@ app.MapPost("/api/setup/waiter/rotate", (HttpContext c) =>
 
 // ----------------------------------------------------------- security gates
 
-static bool IsLocal(HttpContext c) => c.Connection.RemoteIpAddress is { } ip && IPAddress.IsLoopback(ip);
+static bool IsLocal(HttpContext c) => c.Connection.RemoteIpAddress is { } ip && IPAddress.IsLoopback(ip)
+    && (c.Request.Headers["Origin"].FirstOrDefault() is not { } origin
+        || (Uri.TryCreate(origin, UriKind.Absolute, out var o)
+            && string.Equals(o.Authority, c.Request.Host.Value, StringComparison.OrdinalIgnoreCase)));
 
 static bool IsWaiter(HttpContext c)
 {
