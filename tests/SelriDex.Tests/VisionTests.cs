@@ -2,6 +2,7 @@ using System.Diagnostics;
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json.Nodes;
+using SelriDex.Core;
 using SelriDex.Vision;
 
 namespace SelriDex.Tests;
@@ -26,6 +27,25 @@ public class VisionTests
 
         (code, output) = s.Run("--detect", Path.Combine(s.Data, "none.jpg"));
         Assert.Equal((1, "cannot read image"), (code, output.Trim()));
+    }
+
+    [Fact]
+    public void AutoCleanWaitsForThreeEmptyLooksEveryTime()
+    {
+        var o = new VisionOptions { AutoCleanWhenClear = true };
+        var t = new TableTracker([1], 4);
+        var at = DateTime.Now;
+        // A bare table that looks like its reference, with nobody at it.
+        var bare = SurfaceSig.FromGray(new Gray(8, 8, new byte[64]), new Gray(8, 8, Enumerable.Repeat((byte)255, 64).ToArray()));
+        GroupObs Bare() => new() { Dishes = 0, Surfaces = { ["1_cam"] = bare }, References = { ["1_cam"] = bare } };
+        for (var party = 0; party < 2; party++)
+        {
+            t.Manual(TableStatus.NeedsClearing, at);
+            for (var tick = 0; tick < 2; tick++) t.Tick(at = at.AddSeconds(3), Bare(), PayState.Settled, o);
+            Assert.Equal(TableStatus.NeedsClearing, t.Status);
+            Assert.Contains(t.Tick(at = at.AddSeconds(3), Bare(), PayState.Settled, o), e => e.Kind == "auto_clean");
+            Assert.Equal(TableStatus.Free, t.Status);
+        }
     }
 
     [Fact]

@@ -293,6 +293,7 @@ public sealed class TableTracker
         // Freeing resets every per-party flag and drops the before-pass signatures, so the next
         // party starts clean.
         Dirty = false; UnpaidAlert = false; CleanedWhileAway = false; Clearing = false; _handsSeconds = 0; _earlyCleaned = false;
+        _autoCleanHits = 0;
         ClearBefore();
         Set(TableStatus.Free, why, now, events, tookMin);
         events.Add(Event(now, "table_freed"));
