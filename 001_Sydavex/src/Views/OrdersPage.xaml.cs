@@ -280,7 +280,7 @@ public sealed partial class OrdersPage : Page
         grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(124) });
 
         // رقم الطلب كما يصوغه Core.Invoice.
-        var id = new TextBlock
+        var number = new TextBlock
         {
             Text = Core.Invoice.Title(o),
             FontWeight = FontWeights.SemiBold,
@@ -288,7 +288,7 @@ public sealed partial class OrdersPage : Page
             VerticalAlignment = VerticalAlignment.Center,
             TextTrimming = TextTrimming.CharacterEllipsis
         };
-        grid.Children.Add(id);
+        grid.Children.Add(number);
 
         var mid = new StackPanel { VerticalAlignment = VerticalAlignment.Center };
         var who = Str("customer") is { Length: > 0 } c ? c
@@ -394,7 +394,7 @@ public sealed partial class OrdersPage : Page
         Detail.Children.Clear();
 
         string Str(string k) => Core.J.S(o, k);
-        long Big(string k) => Core.J.L(o, k);
+        long Amount(string k) => Core.J.L(o, k);
 
         // العنوان والحالة.
         var head = new Grid { ColumnSpacing = 10 };
@@ -409,9 +409,9 @@ public sealed partial class OrdersPage : Page
             TextAlignment = Core.Loc.IsRtl ? TextAlignment.Right : TextAlignment.Left,
             TextTrimming = TextTrimming.CharacterEllipsis
         });
-        var head2 = StatusChip(Str("status"), unacked: !Core.J.B(o, "acked"));
-        Grid.SetColumn(head2, 1);
-        head.Children.Add(head2);
+        var statusChip = StatusChip(Str("status"), unacked: !Core.J.B(o, "acked"));
+        Grid.SetColumn(statusChip, 1);
+        head.Children.Add(statusChip);
         Detail.Children.Add(head);
 
         Detail.Children.Add(Dialogs.Caption(
@@ -454,7 +454,7 @@ public sealed partial class OrdersPage : Page
 
         // الحسابات.
         var totals = new StackPanel { Spacing = 2, Margin = new Thickness(0, 4, 0, 0) };
-        void Addr(string key, long v, bool neg = false)
+        void AddTotal(string key, long v, bool neg = false)
         {
             // Zero or negative amounts produce no row, so only charges that apply are listed.
             // Discount is passed as a positive value and shown with a leading minus sign.
@@ -464,15 +464,15 @@ public sealed partial class OrdersPage : Page
             r.Children.Add(new TextBlock { Text = (neg ? "−" : "") + Core.Fmt.Money(v), HorizontalAlignment = HorizontalAlignment.Right, Foreground = Res.Get("Ink2Brush") });
             totals.Children.Add(r);
         }
-        Addr("pos.subtotal", Big("subtotal"));
-        Addr("pos.discount", Big("discount"), neg: true);
-        Addr("pos.service", Big("service"));
-        Addr("pos.packaging", Big("packaging"));
-        Addr("pos.tax", Big("tax"));
-        Addr("pos.delivery", Big("delivery"));
+        AddTotal("pos.subtotal", Amount("subtotal"));
+        AddTotal("pos.discount", Amount("discount"), neg: true);
+        AddTotal("pos.service", Amount("service"));
+        AddTotal("pos.packaging", Amount("packaging"));
+        AddTotal("pos.tax", Amount("tax"));
+        AddTotal("pos.delivery", Amount("delivery"));
         var tot = new Grid();
         tot.Children.Add(new TextBlock { Text = Core.Loc.T("pos.total"), FontWeight = FontWeights.Bold });
-        tot.Children.Add(new TextBlock { Text = Core.Fmt.Money(Big("total"), symbol: true), FontWeight = FontWeights.Bold, FontSize = 18, HorizontalAlignment = HorizontalAlignment.Right });
+        tot.Children.Add(new TextBlock { Text = Core.Fmt.Money(Amount("total"), symbol: true), FontWeight = FontWeights.Bold, FontSize = 18, HorizontalAlignment = HorizontalAlignment.Right });
         totals.Children.Add(tot);
         Detail.Children.Add(totals);
 
@@ -514,24 +514,23 @@ public sealed partial class OrdersPage : Page
             }));
 
         var delivery = Str("type") == "delivery";
-        var couriersFor = delivery && status is not ("delivered" or "canceled");
+        var canAssignCourier = delivery && status is not ("delivered" or "canceled");
 
         // الحالة التالية في المسار؛ "confirmed" يُعامل كمدفوع. في وضع المنادي
         // يتم الانتقال إلى "ready" باستدعاء رقم الطلب.
-        var next = Array.IndexOf(Flow, status == "confirmed" ? "paid" : status);
-        if (next >= 0 && next < Flow.Length - 1 && actions.Children.Count == 0)
+        var flowIndex = Array.IndexOf(Flow, status == "confirmed" ? "paid" : status);
+        if (flowIndex >= 0 && flowIndex < Flow.Length - 1 && actions.Children.Count == 0)
         {
-            var nextStatus = Flow[next + 1];
+            var nextStatus = Flow[flowIndex + 1];
             // Only delivery orders pass through on_the_way. For other types, ready advances
             // straight to delivered.
             if (nextStatus == "on_the_way" && Str("type") != "delivery") nextStatus = "delivered";
-            var key = "orders.next";
             // In pager mode, moving to ready is done by calling the order's code, which is
             // expected to set the status on the server, instead of posting a status change.
             var pager = nextStatus == "ready" && Core.OrderFlow.Pager;
             // Reaching this line requires actions to be empty, so this button is always rendered
             // as primary.
-            var act = Action(Core.Loc.T(key, Core.Loc.T("status." + nextStatus)), primary: actions.Children.Count == 0, run: () =>
+            var act = Action(Core.Loc.T("orders.next", Core.Loc.T("status." + nextStatus)), primary: actions.Children.Count == 0, run: () =>
                 pager
                     ? CallNumber(Str("code"))
                     : ChangeStatus(id, nextStatus));
@@ -543,7 +542,7 @@ public sealed partial class OrdersPage : Page
             actions.Children.Add(Action(Core.Loc.T("orders.call_again"), primary: false, run: () => CallNumber(Str("code"))));
 
         // اختيار المندوب لطلب توصيل لم يُغلق.
-        if (couriersFor && Core.Catalog.Current.Couriers.Count > 0)
+        if (canAssignCourier && Core.Catalog.Current.Couriers.Count > 0)
         {
                 var courier = new ComboBox { Header = Core.Loc.T("orders.courier"), HorizontalAlignment = HorizontalAlignment.Stretch };
             courier.CornerRadius = new CornerRadius(12);
@@ -649,7 +648,7 @@ public sealed partial class OrdersPage : Page
             if (patch.Count == 0) return;
             // The deferral keeps the dialog from closing until the request finishes. On failure,
             // Cancel keeps it open with the error shown.
-            var wait = e.GetDeferral();
+            var deferral = e.GetDeferral();
             try
             {
                 var r = await Core.Api.Raw(HttpMethod.Post, $"/orders/{id}/items",
@@ -664,7 +663,7 @@ public sealed partial class OrdersPage : Page
                 error.IsOpen = true;
                 e.Cancel = true;
             }
-            finally { wait.Complete(); }
+            finally { deferral.Complete(); }
         };
         // The list and detail are refreshed only when the dialog closed through Save.
         if (await dialog.ShowAsync() == ContentDialogResult.Primary)
