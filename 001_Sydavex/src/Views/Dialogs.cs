@@ -4,7 +4,6 @@ using Sydavex.Core;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Media;
-using CT = Sydavex.Core.Loc;
 
 /// <summary>
 /// Content dialogs with the flowDirection set to the app direction.
@@ -23,7 +22,7 @@ public static class Dialogs
             Title = title,
             Content = content,
             PrimaryButtonText = primary,
-            CloseButtonText = close ?? CT.T("common.cancel"),
+            CloseButtonText = close ?? Loc.T("common.cancel"),
             DefaultButton = ContentDialogButton.Primary,
             FlowDirection = Loc.Flow,
             RequestedTheme = (root.Content as FrameworkElement)?.ActualTheme ?? ElementTheme.Default,
@@ -37,7 +36,7 @@ public static class Dialogs
     public static async Task<bool> Confirm(XamlRoot root, string title, string message, string? yes = null)
     {
         var tb = new TextBlock { Text = message, TextWrapping = TextWrapping.WrapWholeWords };
-        var dlg = Make(root, title, tb, yes ?? CT.T("common.yes"), close: CT.T("common.no"));
+        var dlg = Make(root, title, tb, yes ?? Loc.T("common.yes"), close: Loc.T("common.no"));
         return await dlg.ShowAsync() == ContentDialogResult.Primary;
     }
 
@@ -53,7 +52,7 @@ public static class Dialogs
             MinHeight = multiline ? 96 : 44,
             MinWidth = 360,
         };
-        var dlg = Make(root, title, box, CT.T("common.ok"));
+        var dlg = Make(root, title, box, Loc.T("common.ok"));
         // Focus is given once the dialog has opened. Before that the box is not in the visual
         // tree.
         dlg.Opened += (_, _) => box.Focus(FocusState.Programmatic);
