@@ -9,7 +9,7 @@ using WinRT.Interop;
 
 namespace Sydavex.Views;
 
-// #8I استيراد العملاء — الاستطلاع، ثم المعاينة، ثم التثبيت بالتوكن (وحدة العميل).
+// استيراد العملاء — الاستطلاع، ثم المعاينة، ثم التثبيت بالتوكن (وحدة العميل).
 public static class CustomerImportDialog
 {
     /// <summary>

@@ -176,8 +176,7 @@ public sealed partial class FleetPage : Page
         if (couriers.Count == 0) _side.Children.Add(Dialogs.Caption(Loc.T("fleet.none")));
         foreach (var c in couriers)
         {
-            // An offline courier is shown as offline whatever state the server still reports, so
-            // the label key and colour below always come from the five-state list.
+            // An offline courier is shown as offline whatever state the server still reports.
             var state = J.B(c, "online") ? J.S(c, "state") : "offline";
             var stack = new StackPanel { Spacing = 3 };
 

@@ -10,7 +10,7 @@ using Sydavex.Core;
 
 namespace Sydavex.Views;
 
-/// PIN login.
+/// Phone and password login.
 public sealed partial class LoginPage : Page
 {
     bool _ready;
@@ -119,7 +119,7 @@ public sealed partial class LoginPage : Page
         };
     }
 
-    /// Shared by PIN login and code login — stores the session, then approval or the right screen.
+    /// Shared by password login and code login — stores the session, then approval or the right screen.
     static void Finish(LoginResponse res)
     {
         LocalSettings.Current.Token = res.Token;
