@@ -82,12 +82,12 @@ public static class Onvif
             var video = p.Descendants().FirstOrDefault(e => e.Name.LocalName == "VideoEncoderConfiguration");
             var res = video?.Descendants().FirstOrDefault(e => e.Name.LocalName == "Resolution");
             var stream = await Call(http, mediaUri, user, password,
-                $"<trt:GetStreamUri {trt}><trt:StreamSetup><tt:Stream>RTP-Unicast</tt:Stream><tt:Transport><tt:Protocol>RTSP</tt:Protocol></tt:Transport></trt:StreamSetup><trt:ProfileToken>{SecurityElement(token)}</trt:ProfileToken></trt:GetStreamUri>", ct);
+                $"<trt:GetStreamUri {trt}><trt:StreamSetup><tt:Stream>RTP-Unicast</tt:Stream><tt:Transport><tt:Protocol>RTSP</tt:Protocol></tt:Transport></trt:StreamSetup><trt:ProfileToken>{XmlEscape(token)}</trt:ProfileToken></trt:GetStreamUri>", ct);
             string snapshot;
             // Not every camera serves snapshots; a profile without one still has its stream.
             try
             {
-                var snap = await Call(http, mediaUri, user, password, $"<trt:GetSnapshotUri {trt}><trt:ProfileToken>{SecurityElement(token)}</trt:ProfileToken></trt:GetSnapshotUri>", ct);
+                var snap = await Call(http, mediaUri, user, password, $"<trt:GetSnapshotUri {trt}><trt:ProfileToken>{XmlEscape(token)}</trt:ProfileToken></trt:GetSnapshotUri>", ct);
                 snapshot = UriOf(snap);
             }
             catch (Exception e) when (e.Message != "unauthorized" && e is not OperationCanceledException) { snapshot = ""; }
@@ -105,7 +105,7 @@ public static class Onvif
     private static string Child(XElement e, string name) =>
         e.Elements().FirstOrDefault(x => x.Name.LocalName == name)?.Value.Trim() ?? "";
 
-    private static string SecurityElement(string s) => System.Security.SecurityElement.Escape(s) ?? "";
+    private static string XmlEscape(string s) => System.Security.SecurityElement.Escape(s) ?? "";
 
     /// <summary>One SOAP call with a WS-UsernameToken digest: Base64(SHA1(nonce + created + password)).</summary>
     private static async Task<XElement> Call(HttpClient http, Uri url, string user, string password, string body, CancellationToken ct)
@@ -117,7 +117,7 @@ public static class Onvif
             var created = DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss.fffZ", System.Globalization.CultureInfo.InvariantCulture);
             var digest = SHA1.HashData([.. nonce, .. Encoding.UTF8.GetBytes(created + password)]);
             security = $"""
-                <s:Header><wsse:Security xmlns:wsse="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd" xmlns:wsu="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd" s:mustUnderstand="1"><wsse:UsernameToken><wsse:Username>{SecurityElement(user)}</wsse:Username><wsse:Password Type="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-username-token-profile-1.0#PasswordDigest">{Convert.ToBase64String(digest)}</wsse:Password><wsse:Nonce EncodingType="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-soap-message-security-1.0#Base64Binary">{Convert.ToBase64String(nonce)}</wsse:Nonce><wsu:Created>{created}</wsu:Created></wsse:UsernameToken></wsse:Security></s:Header>
+                <s:Header><wsse:Security xmlns:wsse="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd" xmlns:wsu="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd" s:mustUnderstand="1"><wsse:UsernameToken><wsse:Username>{XmlEscape(user)}</wsse:Username><wsse:Password Type="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-username-token-profile-1.0#PasswordDigest">{Convert.ToBase64String(digest)}</wsse:Password><wsse:Nonce EncodingType="http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-soap-message-security-1.0#Base64Binary">{Convert.ToBase64String(nonce)}</wsse:Nonce><wsu:Created>{created}</wsu:Created></wsse:UsernameToken></wsse:Security></s:Header>
                 """;
         }
         var envelope = $"<?xml version=\"1.0\" encoding=\"UTF-8\"?><s:Envelope xmlns:s=\"{Soap}\">{security}<s:Body>{body}</s:Body></s:Envelope>";

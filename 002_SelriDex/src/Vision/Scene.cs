@@ -53,22 +53,22 @@ public static class Scene
         // box ratio.
         if (pts.Length < 17) return boxRatio < 2f;
         var sh = Mid(pts[5], pts[6]); var hip = Mid(pts[11], pts[12]);
-        var ank = Mid(pts[13], pts[14]); var knee = Mid(pts[15], pts[16]);
+        var knee = Mid(pts[13], pts[14]); var ankle = Mid(pts[15], pts[16]);
 
         // A shoulder-to-hip span of 4 pixels or less is too short to measure against, so the box
         // ratio decides.
         if (sh is Keypoint s && hip is Keypoint h && Math.Abs(h.Y - s.Y) * imgH > 4)
         {
             float full = Math.Abs(h.Y - s.Y) * imgH;
-            if (ank is Keypoint a)
+            if (knee is Keypoint k)
             {
-                // The keypoint-15/16 midpoint must hang more than 0.65 of the torso below the hips
-                // to count as standing, while under 0.45 counts as seated. For a 100 px torso, 70
-                // px means standing and 40 px means seated.
-                float hang = (a.Y - h.Y) * imgH;
+                // The knee midpoint (keypoints 13/14) must hang more than 0.65 of the torso below
+                // the hips to count as standing, while under 0.45 counts as seated. For a 100 px
+                // torso, 70 px means standing and 40 px means seated.
+                float hang = (k.Y - h.Y) * imgH;
                 // Between the two thresholds, or when the other pair is missing, the decision
                 // falls through to the 2.0 box ratio.
-                if (hang > 0.65f * full && knee.HasValue) return false;
+                if (hang > 0.65f * full && ankle.HasValue) return false;
                 if (hang < 0.45f * full) return true;
             }
             else return boxRatio < 2.4f;
@@ -82,8 +82,8 @@ public static class Scene
         var pts = p.Points;
         if (pts.Length >= 13)
         {
-            var h = pts[11]; var f = pts[12];
-            if (h.Conf > 0.3 && f.Conf > 0.3) return ((h.X + f.X) / 2, (h.Y + f.Y) / 2);
+            var leftHip = pts[11]; var rightHip = pts[12];
+            if (leftHip.Conf > 0.3 && rightHip.Conf > 0.3) return ((leftHip.X + rightHip.X) / 2, (leftHip.Y + rightHip.Y) / 2);
         }
         return (p.Box.Cx, p.Box.Y1 + p.Box.H * 0.6f);
     }

@@ -246,16 +246,16 @@ public sealed class TableTracker
         // With no surface crops, the table is clean only on a confirmed zero dish count; a null
         // count is not clean.
         if (obs.Surfaces.Count == 0) return obs.Dishes == 0;
-        foreach (var (crop, now) in obs.Surfaces)
+        foreach (var (crop, current) in obs.Surfaces)
         {
             var known = obs.References.TryGetValue(crop, out var reference);
             _before.TryGetValue(crop, out var before);
             // A surface is clean within 35% plus 0.01 of its reference clutter. For example, a
             // reference of 0.20 allows up to 0.28.
-            var clean = known && now.Clutter <= reference!.Clutter * 1.35 + 0.01;
+            var clean = known && current.Clutter <= reference!.Clutter * 1.35 + 0.01;
             // Cleared means clutter dropped to at most 75% of the before-pass value and the
             // surface changed by more than 0.3.
-            var cleared = before is not null && now.Clutter <= before.Clutter * 0.75 && before.Diff(now) > 0.3;
+            var cleared = before is not null && current.Clutter <= before.Clutter * 0.75 && before.Diff(current) > 0.3;
             // A surface with neither a reference nor a before-pass value cannot block a clean
             // result.
             var noJudge = !known && before is null;
