@@ -399,21 +399,21 @@ public static class SelfTest
                     if (z.Dishes != null) { g.Dishes = (g.Dishes ?? 0) + z.Dishes; g.Belongings = (g.Belongings ?? 0) + z.Belongings; }
                     if (z.Surface != null)
                     {
-                        string id2 = $"{id}_replay";
-                        g.Surfaces[id2] = z.Surface;
-                        if (sigs.TryGetValue(id2, out var ref0)) g.References[id2] = ref0;
+                        string key = $"{id}_replay";
+                        g.Surfaces[key] = z.Surface;
+                        if (sigs.TryGetValue(key, out var reference)) g.References[key] = reference;
                     }
                 }
                 var ev = tr.Tick(now, g, payState, o);
                 // A new clean reference is saved only when the table was just cleared and no
                 // dishes are seen, so a dirty surface never becomes the base.
                 if (ev.Any(e => e.Kind is "cleared" or "auto_clean") && (g.Dishes ?? 0) <= 0)
-                    foreach (var (id2, _) in g.Surfaces) sigs[id2] = g.Surfaces[id2].Clone();
-                string sig = string.Join(",", g.Surfaces.Values.Select(s => s.Clutter.ToString("F3")));
+                    foreach (var (key, _) in g.Surfaces) sigs[key] = g.Surfaces[key].Clone();
+                string clutter = string.Join(",", g.Surfaces.Values.Select(s => s.Clutter.ToString("F3")));
                 string state = $"seated={g.Seated} standing={g.Standing} hands={(g.Hands ? 1 : 0)} dishes={g.Dishes?.ToString() ?? "-"} bel={g.Belongings?.ToString() ?? "-"} status={tr.Status}{(tr.Clearing ? "+clearing" : "")}{(tr.ItemLeft ? "+item_left" : "")}";
                 // A line is printed only when the state text changes; prev is shared across all
                 // tables, so with more than one table the lines come out more often.
-                if (state != prev) { Console.WriteLine($"{i,5} {now:HH:mm:ss} t{id} {state}{(sig.Length > 0 ? $" clutter={sig}" : "")}"); prev = state; }
+                if (state != prev) { Console.WriteLine($"{i,5} {now:HH:mm:ss} t{id} {state}{(clutter.Length > 0 ? $" clutter={clutter}" : "")}"); prev = state; }
                 Log(i, now, ev);
             }
         }
@@ -508,10 +508,10 @@ public static class SelfTest
             }
         }
         var img = Img.FromBitmap(bmp).ToGray();
-        // An all-white reference of the same 160x90 size, so the clutter value of each test
-        // picture is measured against one fixed base.
-        var reference = new Gray(160, 90, Enumerable.Repeat((byte)255, 160 * 90).ToArray());
-        return SurfaceSig.FromGray(img, reference);
+        // An all-white mask of the same 160x90 size, so the whole test picture counts toward its
+        // clutter value.
+        var mask = new Gray(160, 90, Enumerable.Repeat((byte)255, 160 * 90).ToArray());
+        return SurfaceSig.FromGray(img, mask);
     }
 
     private static void Check(bool ok, string what)
