@@ -5,8 +5,8 @@ namespace SelriDex.Cameras;
 
 /// <summary>
 /// One camera as the vision loop reads it. Config is the settings the source was made from, so a
-/// changed camera can be told apart from a running one; Online and Error are what the setup and
-/// waiter pages show.
+/// changed camera can be told apart from a running one; Online and Error are published with each
+/// camera in the state.
 /// </summary>
 public abstract class CameraSource(CameraConfig config) : IDisposable
 {

@@ -92,7 +92,8 @@ public sealed class VisionService : BackgroundService
         catch (Exception e)
         {
             EngineError = e.Message; Log.Error("model load", e);
-            // A chosen engine that fails to load resets its binding so the next cycle can rebind.
+            // A chosen engine that fails to load clears the stored choice, so the next start
+            // benchmarks the engines again; this process keeps its binding.
             ConfigStore.Update(c => c.EngineChoice = null);
             // _objects is not reset here. On the next attempt it is replaced together with _pose.
             _pose?.Dispose(); _pose = null; return false;
