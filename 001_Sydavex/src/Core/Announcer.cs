@@ -14,7 +14,7 @@ namespace Sydavex.Core;
 // Calls are queued, so two quick calls are said one after the other.
 public static class Announcer
 {
-    private static readonly string[] Kinds = [".wav", ".mp3"];
+    private static readonly string[] Extensions = [".wav", ".mp3"];
     private static readonly object Gate = new();
     private static Task _queue = Task.CompletedTask;
 
@@ -92,7 +92,7 @@ public static class Announcer
     }
 
     private static string? Clip(string name) =>
-        Kinds.Select(k => Path.Combine(VoiceDir, name + k)).FirstOrDefault(File.Exists);
+        Extensions.Select(k => Path.Combine(VoiceDir, name + k)).FirstOrDefault(File.Exists);
 
     /// <summary>An installed Windows voice for the UI language, if any.</summary>
     private static VoiceInformation? Voice()

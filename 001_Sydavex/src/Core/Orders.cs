@@ -128,11 +128,12 @@ public sealed class PosOrder
     public int? ZoneId { get; set; }
     /// <summary>discount applied to the SUBTOTAL (what the customer actually owes on the food)</summary>
     public long Discount { get; set; }
-    /// <summary>What we wrote on the slip when we applied a percent (audit; the amount is what counts).</summary>
+    /// <summary>The cashback credit's code while that credit is the order's discount; null for a
+    /// percent or a typed discount.</summary>
     public string? DiscountCode { get; set; }
-    /// <summary>A percent rather than a number typed in this moment: the DOLLAR amount is computed from
+    /// <summary>A percent rather than a number typed in this moment: the amount is computed from
     /// the CURRENT subtotal on every recalc (see <see cref="Pricing.Apply"/>), so adding or removing a
-    /// line after applying a percent keeps it exact instead of freezing the entry-time dollars. Codes
+    /// line after applying a percent keeps it exact instead of freezing the entry-time amount. Codes
     /// and manual typed amounts leave this zero; both are snapshots, exactly as it always was.</summary>
     public int DiscountPercent { get; set; }
     /// <summary>
@@ -283,10 +284,10 @@ public static class PosStore
     public static int NextTicket()
     {
         // Per-day counter.
-        var day = "ticket:" + AppClock.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+        var key = "ticket:" + AppClock.Now.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
         // A missing or unreadable counter begins the day at 1.
-        var n = int.TryParse(LocalDb.Get(day), out var v) ? v + 1 : 1;
-        LocalDb.Set(day, n.ToString(System.Globalization.CultureInfo.InvariantCulture));
+        var n = int.TryParse(LocalDb.Get(key), out var v) ? v + 1 : 1;
+        LocalDb.Set(key, n.ToString(System.Globalization.CultureInfo.InvariantCulture));
         return n;
     }
 }

@@ -96,12 +96,12 @@ public sealed class ReceiptPrinter
 
         // Paper width in hundredths of an inch, as PaperSize wants: 80 mm gives 80 / 25.4 * 100 ≈
         // 315, 58 mm gives ≈ 228. Any other setting falls back to 80 mm.
-        int px = (int)Math.Round((cfg.PaperWidthMm == 58 ? 58 : 80) / 25.4 * 100); // hundredths of an inch
+        int paperWidth = (int)Math.Round((cfg.PaperWidthMm == 58 ? 58 : 80) / 25.4 * 100); // hundredths of an inch
         // The page height grows with the order: 500 plus 70 per line, so 10 lines ask for 1200
         // hundredths (12 inches). Drawing never checks against it, so lines that wrap a lot can
         // run past it.
         int height = 500 + _d.Lines.Count * 70;
-        doc.DefaultPageSettings.PaperSize = new PaperSize("Receipt", px, height);
+        doc.DefaultPageSettings.PaperSize = new PaperSize("Receipt", paperWidth, height);
         doc.DefaultPageSettings.Margins = new Margins(6, 6, 6, 6);
         doc.OriginAtMargins = true;
         // Draw resets _y and _w on every call. That is why a single ReceiptPrinter must not serve

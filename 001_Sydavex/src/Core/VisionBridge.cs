@@ -93,8 +93,8 @@ public static class VisionBridge {
         } catch { /* best-effort */ }
     }
 
-    // The hall and its tables come from the center; the agent also gets what each table
-    // still owes for the floor map.
+    // The hall and its tables come from the restaurant's server; the agent also gets what each
+    // table still owes for the floor map.
     static async Task PushPos(CancellationToken ct) {
         if (AppClock.Now - _serverTablesAt > TimeSpan.FromSeconds(15)) {
             try { _serverTables = J.Arr(await Api.Raw(HttpMethod.Get, "/tables", ct: ct), "tables"); _serverTablesAt = AppClock.Now; }
@@ -125,8 +125,8 @@ public static class VisionBridge {
                 tables.Add(new JsonObject { ["id"] = t.Id, ["name"] = t.Name, ["nameEn"] = t.NameEn, ["area"] = t.Area, ["seats"] = t.Seats });
         }
         var orders = new JsonArray();
-        foreach (var (tid, add) in byTable)
-            orders.Add(new JsonObject { ["tableId"] = tid, ["remaining"] = add.remaining, ["count"] = add.count });
+        foreach (var (tid, open) in byTable)
+            orders.Add(new JsonObject { ["tableId"] = tid, ["remaining"] = open.remaining, ["count"] = open.count });
         var body = new JsonObject { ["tables"] = tables, ["orders"] = orders, ["paymentTiming"] = OrderFlow.Prepay ? "pre" : "post" };
         await PostLocal("/api/pos/sync", body, ct);
     }
@@ -146,12 +146,12 @@ public static class VisionBridge {
         var body = await Local.GetStringAsync(BaseUrl + "/api/events?since=" + last, ct);
         var events = J.Arr(JsonNode.Parse(body) as JsonObject, "events");
         foreach (var e in events) {
-            var at = J.L(e, "id"); if (at <= last) continue;
-            last = at;
+            var id = J.L(e, "id"); if (id <= last) continue;
+            last = id;
             var kind = J.S(e, "kind"); if (kind is not ("left" or "left_unpaid" or "left_payment_unknown")) continue;
             var mark = ReadRelayMark();
-            if (at <= mark) continue;
-            WriteRelayMark(at);
+            if (id <= mark) continue;
+            WriteRelayMark(id);
             var ids = new List<JsonNode?>();
             if (e["tables"] is JsonArray many) ids.AddRange(many);
             var names = string.Join(", ", ids.Select(x => NameOf((int?)x ?? 0)).Distinct());

@@ -158,7 +158,8 @@ public static class CardTerminals
         // the simulator.
         var active = (found.FirstOrDefault(t => t.Id == preferred) ?? found.FirstOrDefault(t => t is not SimulatorTerminal))
             ?? found.FirstOrDefault();
-        // Found and Active are only changed here, so UI bindings see them change on the UI thread.
+        // Inside a scan, Found and Active change only here, so UI bindings see them change on the
+        // UI thread.
         void Publish()
         {
             Found.Clear();
@@ -333,7 +334,7 @@ public sealed class ExternalTerminal(DriverInfo driver, string port, string name
     public string Name { get; } = name;
     public string Driver => driver.Id;
 
-    public async Task<TerminalResult> Purchase(long amountToman, string orderRef, CancellationToken ct)
+    public async Task<TerminalResult> Purchase(long amount, string orderRef, CancellationToken ct)
     {
         try
         {
@@ -345,7 +346,7 @@ public sealed class ExternalTerminal(DriverInfo driver, string port, string name
                 ["decimals"] = Currency.Decimals,
                 // Always present, so a driver never has to guess what a bare
                 // number meant.
-                ["amount"] = amountToman,
+                ["amount"] = amount,
             };
             // For IRR the incoming amount is treated as Rials: 50000 gives amount_toman 5000 and
             // amount_rial 50000. For IRT 5000 gives 5000 and 50000.
@@ -355,8 +356,8 @@ public sealed class ExternalTerminal(DriverInfo driver, string port, string name
                 // derived from the current currency setting.
                 var rial = Currency.Current.Code == "IRR";
                 // Integer division drops a sub-Toman remainder: 12345 Rials becomes 1234 Tomans.
-                req["amount_toman"] = rial ? amountToman / 10 : amountToman;
-                req["amount_rial"] = rial ? amountToman : amountToman * 10;
+                req["amount_toman"] = rial ? amount / 10 : amount;
+                req["amount_rial"] = rial ? amount : amount * 10;
             }
             var reply = await Call(driver, "purchase", req, TimeSpan.FromMilliseconds(driver.PurchaseTimeoutMs), ct);
             return new TerminalResult(
@@ -422,7 +423,7 @@ public sealed class SimulatorTerminal : ICardTerminal
     public string Name => Loc.T("terminal.simulator");
     public string Driver => "simulator";
 
-    public async Task<TerminalResult> Purchase(long amountToman, string orderRef, CancellationToken ct)
+    public async Task<TerminalResult> Purchase(long amount, string orderRef, CancellationToken ct)
     {
         // Cancelling ct throws here, before any result is produced.
         await Task.Delay(1800, ct);

@@ -10,5 +10,5 @@ public interface ICardTerminal
     /// <summary>
     /// Implementations return failures as a TerminalResult with Ok false rather than throwing.
     /// </summary>
-    Task<TerminalResult> Purchase(long amountToman, string orderRef, CancellationToken ct);
+    Task<TerminalResult> Purchase(long amount, string orderRef, CancellationToken ct);
 }

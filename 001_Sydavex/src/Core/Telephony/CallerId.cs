@@ -189,9 +189,9 @@ public static class CallerId
                 case "DATE": line = null; break;
                 case "LINE": line = int.TryParse(digits, out var n) && n > 0 ? n : null; break;
                 case "NMBR" or "NUMBER" or "CID" when digits.Length >= 4:
-                    var at = line ?? 1;
+                    var lineNo = line ?? 1;
                     line = null;
-                    return (at, digits);
+                    return (lineNo, digits);
             }
             return null;
         }
