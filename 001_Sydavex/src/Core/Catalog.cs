@@ -10,7 +10,7 @@ public sealed class OptionGroup
     public int Id { get; set; }
     public string Name { get; set; } = "";
     public string? NameEn { get; set; }
-    public string Type { get; set; } = "single"; // single | multiple
+    public string Type { get; set; } = "single"; // single | multi
     public int Max { get; set; } = 1;
     public bool Required { get; set; }
     public string Kind { get; set; } = "options";   // options | quantities
@@ -32,7 +32,7 @@ public sealed class Product
     public bool Featured { get; set; }
     public bool Spicy { get; set; }
     public List<ComponentRef> Components { get; set; } = new(); // present for combos
-    public bool Upsell { get; set; }                            // combo vs independent line
+    public bool Upsell { get; set; }                            // offered beside the cart as a suggestion
     public int? StockLeft { get; set; }                         // null = unlimited
     public bool Off { get; set; }                               // set off for today
     public int Max { get; set; } = 20;                          // per-line cap

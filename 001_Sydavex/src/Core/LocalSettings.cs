@@ -85,7 +85,7 @@ public sealed class LocalSettings
     // Customer-facing display panel (this till's order total for the customer).
     public bool CustomerDisplay { get; set; } = true;
 
-    // UI graphics: "auto", "gpu" (force on), "off" (force off).
+    // UI graphics: "auto" (by the hardware), "full" (force on), "low" (force off).
     public string GraphicsMode { get; set; } = "auto";
 
     // ---- persistence ----

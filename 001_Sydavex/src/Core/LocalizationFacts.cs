@@ -54,7 +54,7 @@ public static class LocalizationFacts
 
     /// <summary>
     /// The text as Latin-script English, or null when it holds letters of another script. Digits
-    /// of any script become ASCII and the Arabic comma and semicolon become ", " and "; ".
+    /// of any script become ASCII and the Arabic comma and semicolon become "," and ";".
     /// </summary>
     internal static string? Latin(string text)
     {

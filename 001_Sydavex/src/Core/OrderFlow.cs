@@ -3,8 +3,8 @@ namespace Sydavex.Core;
 /// <summary>One rule for how orders move from new to delivered.</summary>
 public static class OrderFlow
 {
-    /// <summary>Pager means the guest fetches the order at the counter, so there is
-    /// nobody waiting on the chat loop to collect it.</summary>
+    /// <summary>Pager means the guest fetches the order at the counter when its number is
+    /// called, so a paid order is only marked settled, not delivered.</summary>
     public static bool Pager => Catalog.Current.Flow.Pager;
     /// <summary>
     /// Any payment setting other than "prepay" counts as paying after the meal.
