@@ -4,7 +4,7 @@ using Microsoft.UI.Xaml.Media;
 
 namespace Sydavex.ViewModels;
 
-/// <summary>One row of the live cart (design <c>screen-sale.html</c> <c>.line</c>).</summary>
+/// <summary>One row of the live cart.</summary>
 public sealed class CartLine
 {
     public required OrderLineItem Item { get; init; }

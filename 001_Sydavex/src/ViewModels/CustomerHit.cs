@@ -2,8 +2,7 @@ using Sydavex.Core;
 
 namespace Sydavex.ViewModels;
 
-/// <summary>One autocomplete suggestion in the customer dialog (design <c>screen-checkout.html</c>
-/// <c>.sugg</c>).</summary>
+/// <summary>One autocomplete suggestion in the customer dialog.</summary>
 public sealed class CustomerHit
 {
     public string Phone { get; init; } = "";

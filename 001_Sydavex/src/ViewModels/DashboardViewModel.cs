@@ -154,15 +154,13 @@ public sealed partial class DashboardViewModel : ObservableObject
             // An unparsable date falls back to the current time, so the bar still gets a label.
             var date = DateTime.TryParse(day.Date, out var parsed) ? parsed : AppClock.Now;
 
-            var newBar = new WeekBar
+            Week.Add(new WeekBar
             {
                 Label = Fmt.DayMonth(date),
                 Value = Fmt.MoneyShort(day.Amount),
                 BarHeight = Math.Max(6, day.Amount * ChartHeight / peak),
                 Emphasis = i == d.Week.Count - 1 ? 1.0 : 0.5,
-            };
-
-            Week.Add(newBar);
+            });
         }
 
         Channels.Clear();

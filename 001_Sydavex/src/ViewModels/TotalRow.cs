@@ -1,6 +1,6 @@
 namespace Sydavex.ViewModels;
 
-/// <summary>One line of the checkout totals card (design <c>screen-checkout.html</c> <c>.t_row</c>).</summary>
+/// <summary>One line of the checkout totals card.</summary>
 public sealed class TotalRow
 {
     /// <summary>
