@@ -91,9 +91,9 @@ public sealed partial class PosPage
 
     private async void Discount_Click(object sender, Microsoft.UI.Xaml.RoutedEventArgs e)
     {
-        if (await PosDialogs.Discount(XamlRoot, Vm.Order) is var (type, val))
+        if (await PosDialogs.Discount(XamlRoot, Vm.Order) is var (amount, percent))
         {
-            Vm.SetDiscount(type, val);
+            Vm.SetDiscount(amount, percent);
         }
     }
 
@@ -133,9 +133,9 @@ public sealed partial class PosPage
 
     private async void DeliveryFee_Click(object sender, Microsoft.UI.Xaml.RoutedEventArgs e)
     {
-        if (await PosDialogs.DeliveryFee(XamlRoot, Vm.Order) is var (fee, paid))
+        if (await PosDialogs.DeliveryFee(XamlRoot, Vm.Order) is var (fee, manual))
         {
-            Vm.SetDeliveryFee(fee, paid);
+            Vm.SetDeliveryFee(fee, manual);
         }
     }
 

@@ -247,8 +247,7 @@ public sealed partial class PosPage : Page
         AddressBox.Text = Vm.Order.AddressText ?? "";
         // FindIndex yields -1 when the order has no matching zone, which leaves the zone box with
         // no selection.
-        var zi = Catalog.Current.Zones.FindIndex(z => z.Id == Vm.Order.ZoneId);
-        ZoneBox.SelectedIndex = zi;
+        ZoneBox.SelectedIndex = Catalog.Current.Zones.FindIndex(z => z.Id == Vm.Order.ZoneId);
         AddressPick.Visibility = Visibility.Collapsed;
         CustomerResults.Visibility = Visibility.Collapsed;
         _loadingCustomer = false;

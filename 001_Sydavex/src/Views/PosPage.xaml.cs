@@ -24,7 +24,7 @@ public sealed partial class PosPage : Page
     private void ShowVariants(FrameworkElement anchor, Sydavex.Core.Product p)
     {
         var groups = p.Options.Where(g => g.Kind == "variant").ToList();
-        // The key is the group's position in `groups`, so addSave can map each pick back to its
+        // The key is the group's position in `groups`, so addChosen can map each pick back to its
         // group name.
         var chosen = new Dictionary<int, Sydavex.Core.OptionItem>();
         var stack = new StackPanel { Spacing = 10, MinWidth = 260 };
@@ -35,7 +35,7 @@ public sealed partial class PosPage : Page
             FontSize = 16,
         });
         var flyout = new Flyout { Content = stack };
-        void addSave()
+        void addChosen()
         {
             // Dictionary order isn't guaranteed to follow group order, so the options can come out
             // in any group order.
@@ -112,7 +112,7 @@ public sealed partial class PosPage : Page
                     // the tap that completes both groups.
                     if (chosen.Count == groups.Count)
                     {
-                        addSave();
+                        addChosen();
                     }
                 };
                 buttons.Add(b);
@@ -213,10 +213,10 @@ public sealed partial class PosPage : Page
     {
         // Only available products that have options open the dialog; otherwise the event is left
         // unhandled.
-        if (sender is Button { Tag: ProductTile { Available: true } ptR } && ptR.Product.Options.Count > 0)
+        if (sender is Button { Tag: ProductTile { Available: true } tile } && tile.Product.Options.Count > 0)
         {
             e.Handled = true;
-            await ChooseOptions(ptR.Product);
+            await ChooseOptions(tile.Product);
         }
     }
 
@@ -441,17 +441,17 @@ public sealed partial class PosPage : Page
 
     private async void AddressMap_Click(object sender, RoutedEventArgs e)
     {
-        if (SavedAddressItem() is not { Tag: JsonObject { } backend } item)
+        if (SavedAddressItem() is not { Tag: JsonObject { } address } item)
         {
             return;
         }
-        var updated = await AddressMapDialog.Show(XamlRoot, backend, _mapCenter);
+        var updated = await AddressMapDialog.Show(XamlRoot, address, _mapCenter);
         if (updated == null)
         {
             return;
         }
         // The saved label is kept so SavedAddressItem's text match still holds after the update.
-        updated["text"] = J.S(backend, "text"); // the local picker, not the backend, owns this label
+        updated["text"] = J.S(address, "text"); // the local picker, not the backend, owns this label
         // The updated object replaces the tag, so later actions read the new geo data.
         item.Tag = updated;
         UpdateSavedGeo();
