@@ -17,8 +17,8 @@ public sealed class ResourceSpec
     public string? SubtitleKey { get; init; }
     /// Load the rows.
     public required Func<IDictionary<string, string>, Task<List<JsonObject>>> Load { get; init; }
-    /// (items-key, totals-key) when the endpoint pages; null when it returns everything.
-    public (string ItemsKey, string TotalsKey)? Paged { get; init; }
+    /// (endpoint, items-key) when the endpoint pages; null when it returns everything.
+    public (string Endpoint, string ItemsKey)? Paged { get; init; }
     public required List<Column> Columns { get; init; }
     public List<Field>? Form { get; init; }
     /// Given the edited item, shape it before saving.
@@ -27,7 +27,7 @@ public sealed class ResourceSpec
     public Func<JsonObject, string>? DeleteEndpoint { get; init; }
     public Func<JsonObject, string>? DeleteLabel { get; init; }
     /// Extra query filters rendered as a dropdown.
-    public IReadOnlyList<(string LabelKey, string Param)>? Filters { get; init; }
+    public IReadOnlyList<(string Value, string LabelKey)>? Filters { get; init; }
     /// <summary>
     /// This is the query parameter that receives the chosen filter value, "status" unless set.
     /// </summary>

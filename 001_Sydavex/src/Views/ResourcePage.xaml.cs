@@ -49,7 +49,7 @@ public sealed partial class ResourcePage : Page
         {
             FilterBox.Visibility = Visibility.Visible;
             // The first filter is selected at start, so the first load is already filtered.
-            _filter = filters[0].Item1;
+            _filter = filters[0].Value;
             foreach (var (value, labelKey) in filters)
             {
                 var tab = new RadioButton

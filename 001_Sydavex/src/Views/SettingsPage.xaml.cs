@@ -138,8 +138,8 @@ public sealed partial class SettingsPage : Page
         _root.RowDefinitions.Add(new() { Height = GridLength.Auto });
         _root.RowDefinitions.Add(new() { Height = new(1, GridUnitType.Star) });
         _root.Children.Add(new TextBlock { Text = Loc.T("nav.settings"), Style = (Style)Application.Current.Resources["H1Text"] });
-        // A glass PILL holding hairline SEGMENTS: the whole tab strip floats
-        // as one capsule, not loose squares (SCREENS μ5.11.11).
+        // A glass pill holding hairline segments: the whole tab strip floats
+        // as one capsule, not loose squares.
         var tabs = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 3 };
         // Sections each need their permission; an operator without
         // settings sees the device tab, and hours if allowed.
@@ -235,26 +235,26 @@ public sealed partial class SettingsPage : Page
             cells.Add((element, f.Wide || f.Kind == FieldKind.Multiline));
             getters.Add((f, get));
         }
-        // Override panes adapt to the window width: two columns once they
-        // fit, explicit rows (measured) in between, one below (SCREENS §1).
+        // The section's fields adapt to the window width: two columns once
+        // they fit, one column below.
         if (_section == "courier")
             cells.Insert(0, (Dialogs.Caption(Loc.T("set.courier_pricing_hint")), true));
         var grid = Controls.Adaptive.Columns(cells);
         // Reads the current, unsaved editor value for a key; a key not in this section gives ""
         // rather than throwing.
-        string T(string key) => J.S(getters.FirstOrDefault(g => g.Item1.Key == key).Item2?.Invoke()) ?? "";
-        // The override dialog carries its own save action.
+        string Edited(string key) => J.S(getters.FirstOrDefault(g => g.Item1.Key == key).Item2?.Invoke()) ?? "";
+        // The section form carries its own save button.
         var save = new Button { Content = Loc.T("common.save"), Style = (Style)Application.Current.Resources["PrimaryPill"], HorizontalAlignment = HorizontalAlignment.Left, Margin = new(0, 8, 0, 0) };
         save.Click += async (_, _) =>
         {
-            // Address fields fill the shared Latin address; the receipt/KDS
-            // English name (SCREENS μ5.10.13 Stage 6).
+            // Address fields fill the shared Latin address; the site name fills the receipt/KDS
+            // English name.
             string factsLatin = string.Join("، ",
-                new[] { T("province"), T("city"), T("address") }.Where(x => x.Trim() != ""));
+                new[] { Edited("province"), Edited("city"), Edited("address") }.Where(x => x.Trim() != ""));
             // The derived English name and address are handed over before the per-field loop,
             // which keeps them apart from the field saves.
             await LocalizationFacts.Apply("store", [
-                ("site_name_en", T("site_name")), ("address_en", factsLatin),
+                ("site_name_en", Edited("site_name")), ("address_en", factsLatin),
             ]);
             foreach (var (field, get) in getters)
             {
@@ -271,11 +271,11 @@ public sealed partial class SettingsPage : Page
         };
         var panel = new StackPanel { Spacing = 10 };
         panel.Children.Add(grid);
-        // One card, never two: the shop location rides this form's own
-        // save while the dialog is open (SCREENS μ5.11.15, §3b.2).
+        // One card, never two: the shop location row sits in this form's card;
+        // its map dialog saves the location itself.
         if (_section == "store")
             panel.Children.Add(ShopLocationDialog.Row(_values, () =>
-                string.Join("، ", new[] { T("province"), T("city"), T("address") }
+                string.Join("، ", new[] { Edited("province"), Edited("city"), Edited("address") }
                     .Where(x => x.Trim() != "")), Info));
         panel.Children.Add(save);
         _body.Children.Add(new GlassCard { Content = panel, Padding = new(26) });
@@ -294,8 +294,8 @@ public sealed partial class SettingsPage : Page
         string[] keys = ["sat", "sun", "mon", "tue", "wed", "thu", "fri"];
         for (var i = 0; i < 7; i++)
         {
-            // Copied into a local so each day's closures keep their own index.
-            int index = i;                 // stable day index per lambda
+            // The day's position in the week, used to read its shifts from the schedule.
+            int index = i;
             var shifts = new StackPanel { Spacing = 6 };
             // The schedule may come as an array indexed by day or as an object keyed by the day
             // index as a string; a missing day gives no shifts.
@@ -422,8 +422,8 @@ public sealed partial class SettingsPage : Page
         var printer = new ComboBox { Header = Loc.T("set.printer"), HorizontalAlignment = HorizontalAlignment.Stretch };
         // Placeholder as the first EMPTY-TAGGED entry: the backing-store
         // rule below matches on Tag, and ComboBox.PlaceholderText renders
-        // as its own item, so "None" was counted as the chosen printer
-        // (report: next to the 80 mm pick, "None" also looked checked).
+        // as its own item, so "None" was counted as the chosen printer and
+        // looked checked next to the 80 mm pick.
         printer.Items.Add(new ComboBoxItem { Content = Loc.T("set.printer_default"), Tag = "" });
         foreach (var name in ReceiptPrinter.Printers())
             printer.Items.Add(new ComboBoxItem { Content = name, Tag = name });
@@ -478,7 +478,7 @@ public sealed partial class SettingsPage : Page
         voiceRow.Children.Add(voiceDir);
         var printingCard = new List<UIElement> { Pair(printer, paper), Pair(auto, kitchen) };
         // The bilingual choice is only offered when English receipts are
-        // available (ledger #67).
+        // available.
         if (Catalog.EnglishReceipts)
         {
             printingCard.Add(LocalToggle("set.receipt_english", settings.ReceiptEnglish, v => settings.ReceiptEnglish = v));
@@ -492,7 +492,7 @@ public sealed partial class SettingsPage : Page
         _body.Children.Add(soundCard);
         // Printers are Windows-scope (one fiscal printer set for the
         // device); the card-terminal roster is business-scope — every
-        // device routes through the same bank machine (#75).
+        // device routes through the same bank machine.
         _body.Children.Add(Terminals());
         _body.Children.Add(CallerIdSection());
         _body.Children.Add(DisplaySection());
@@ -515,7 +515,7 @@ public sealed partial class SettingsPage : Page
         };
         _body.Children.Add(Section(Loc.T("set.kiosk_pin_title"), Dialogs.Caption(Loc.T("set.kiosk_pin_hint")), pin, pinSave));
 
-        // What this terminal ships on (SCREENS μ5.1.7): shown, not editable —
+        // What this terminal ships on: shown, not editable —
         // renewal is a support act, not a settings screen.
         var tenant = LicenseGuard.Tenant;
         if (tenant is not null)
@@ -640,7 +640,7 @@ public sealed partial class SettingsPage : Page
             s.CallAnswer = ((answer.SelectedItem as ComboBoxItem)?.Tag as string) ?? "operator";
             s.Save();
         };
-        // The live state speaks (CALLER_ID_STATUS.md) — a port held by the
+        // The live state speaks — a port held by the
         // wrong app must not read as a device that ignores incoming calls.
         var status = Dialogs.Caption(CallerId.Status);
         // Updated live while the page is shown; the previous render's handler is removed first,
@@ -661,7 +661,7 @@ public sealed partial class SettingsPage : Page
             Pair(source, baud), Pair(area, lines), names, answer, Dialogs.Caption(Loc.T("call.answer.hint")), status, actions);
     }
 
-    // The customer-facing second screen (SCREENS μ5.4): terminal setting,
+    // The customer-facing second screen: terminal setting,
     // one-tap monitor test, and a note about what the devices offer.
     GlassCard DisplaySection()
     {
@@ -687,7 +687,7 @@ public sealed partial class SettingsPage : Page
             Dialogs.Caption(Loc.T("display.hint")), enable, info, detect);
     }
 
-    // How much animation this machine can afford (ledger #62): the choice
+    // How much animation this machine can afford: the choice
     // the device offers, the one it ruled, and the measurement behind it.
     GlassCard GraphicsSection()
     {
@@ -712,7 +712,7 @@ public sealed partial class SettingsPage : Page
         return Section(Loc.T("gfx.title"), Dialogs.Caption(Loc.T("gfx.hint")), mode, now);
     }
 
-    // The PIN never leaves the device (SCREENS μ5.9, ledger #55): salted
+    // The PIN never leaves the device: salted
     // with the device identity so equal PINs elsewhere hash differently.
     public static string PinHash(string pin) =>
         Convert.ToHexStringLower(SHA256.HashData(Encoding.UTF8.GetBytes("kiosk-pin:" + HardwareId.Get() + ":" + pin)));
@@ -726,7 +726,7 @@ public sealed partial class SettingsPage : Page
     }
 
     // Two compact controls side by side — the General settings layout
-    // for halves (SCREENS μ5.11.11).
+    // for halves.
     static Grid Pair(FrameworkElement a, FrameworkElement b) => Controls.Adaptive.Pair(a, b);
 
     static GlassCard Section(string title, params UIElement[] items)
@@ -736,7 +736,7 @@ public sealed partial class SettingsPage : Page
         foreach (var item in items)
         {
             // Buttons hug their content instead of stretching to the
-            // window edge; other rows keep the full width (SCREENS μ5.11.11).
+            // window edge; other rows keep the full width.
             if (item is FrameworkElement fe && fe is Button)
                 fe.HorizontalAlignment = HorizontalAlignment.Left;
             panel.Children.Add(item);

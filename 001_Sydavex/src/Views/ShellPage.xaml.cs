@@ -221,7 +221,7 @@ public sealed partial class ShellPage : Page
                 if (s.Tag == "orders") _ordersItem = item;
                 Nav.MenuItems.Add(item);
             }
-        var first = false;
+        var separated = false;
         foreach (var entry in Manage)
         {
             // A group is filtered inside MakeGroup; a bare section is filtered here. Either gives
@@ -232,7 +232,7 @@ public sealed partial class ShellPage : Page
             // One separator between the daily sections and the administration entries, added
             // before the first administration entry that survives, and only if a daily section
             // came before it.
-            if (!first && Nav.MenuItems.Count > 0) { Nav.MenuItems.Add(new NavigationViewItemSeparator()); first = true; }
+            if (!separated && Nav.MenuItems.Count > 0) { Nav.MenuItems.Add(new NavigationViewItemSeparator()); separated = true; }
             Nav.MenuItems.Add(item);
         }
     }

@@ -245,10 +245,10 @@ public sealed partial class SitePage : Page
         {
             var actions = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8, VerticalAlignment = VerticalAlignment.Center };
             var open = new Button { Content = IconText("\uE8A7", Loc.T("site.open")), Style = St("PrimaryPill") };
-            AutomationProperties(open, Loc.T("site.open"));
+            SetAccessibleName(open, Loc.T("site.open"));
             open.Click += async (_, _) => await Windows.System.Launcher.LaunchUriAsync(new Uri(Url));
             var copy = new Button { Content = IconText("\uE8C8", Loc.T("site.copy")), Style = St("GhostPill") };
-            AutomationProperties(copy, Loc.T("site.copy"));
+            SetAccessibleName(copy, Loc.T("site.copy"));
             copy.Click += (_, _) =>
             {
                 var dp = new DataPackage();
@@ -351,8 +351,8 @@ public sealed partial class SitePage : Page
         }
         // FindIndex gives -1 when the status language is none of the listed codes. Math.Max then
         // turns that into 0, which is the language the desktop shows.
-        lang.SelectedIndex = Math.Max(0, ((IReadOnlyList<(string C, string N)>)SiteLanguages()).ToList()
-            .FindIndex(x => x.C == current));
+        lang.SelectedIndex = Math.Max(0, SiteLanguages().ToList()
+            .FindIndex(x => x.Code == current));
         var logo = ImageSlot("logo", compact: true);
 
         looks.Children.Add(Adaptive.Pair(lang, logo, 520));
@@ -386,7 +386,7 @@ public sealed partial class SitePage : Page
             FontSize = 17,
             IsEnabled = missing.Count == 0,
         };
-        AutomationProperties(build, Loc.T("site.build"));
+        SetAccessibleName(build, Loc.T("site.build"));
         var buildCard = new StackPanel { Spacing = 10 };
         buildCard.Children.Add(build);
         buildCard.Children.Add(Dialogs.Caption(missing.Count == 0
@@ -584,7 +584,7 @@ public sealed partial class SitePage : Page
             // The button has no background or border, so the inner card's border alone marks the
             // selection.
             var btn = new Button { Content = card, Padding = new Thickness(0), Background = new SolidColorBrush(Microsoft.UI.Colors.Transparent), BorderThickness = new Thickness(0) };
-            AutomationProperties(btn, name);
+            SetAccessibleName(btn, name);
             btn.Click += (_, _) =>
             {
                 _layout = id;
@@ -633,7 +633,7 @@ public sealed partial class SitePage : Page
                 Background = Res.Get("ShellBrush"), BorderThickness = new Thickness(2), Child = stack,
             };
             var btn = new Button { Content = card, Padding = new Thickness(0), Background = new SolidColorBrush(Microsoft.UI.Colors.Transparent), BorderThickness = new Thickness(0) };
-            AutomationProperties(btn, name);
+            SetAccessibleName(btn, name);
             btn.Click += (_, _) =>
             {
                 _tpl = id;
@@ -660,7 +660,7 @@ public sealed partial class SitePage : Page
     static FrameworkElement Wireframe(string id)
     {
         var ink = Res.Get("Ink3Brush");
-        var soft = Res.Get("BrandBrush");
+        var brand = Res.Get("BrandBrush");
         var tint = Res.Get("BrandSoftBrush");
         var hair = Res.Get("HairlineBrush");
         // Ink boxes are drawn at 0.45 opacity so they read as text lines. Other brushes stay fully
@@ -685,7 +685,7 @@ public sealed partial class SitePage : Page
                 var hero = new Grid { Height = 50, CornerRadius = new CornerRadius(6), Background = tint };
                 var text = new StackPanel { Spacing = 3, VerticalAlignment = VerticalAlignment.Bottom, Padding = new Thickness(6) };
                 text.Children.Add(Box(70, 7, ink, HorizontalAlignment.Left));
-                text.Children.Add(Box(30, 7, soft, HorizontalAlignment.Left, 4));
+                text.Children.Add(Box(30, 7, brand, HorizontalAlignment.Left, 4));
                 hero.Children.Add(text);
                 canvas.Children.Add(hero);
                 var tiles = new Grid { ColumnSpacing = 5 };
@@ -700,11 +700,11 @@ public sealed partial class SitePage : Page
                 break;
             case "quick":
                 var head = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 5 };
-                head.Children.Add(Box(14, 14, soft, r: 4));
+                head.Children.Add(Box(14, 14, brand, r: 4));
                 head.Children.Add(Box(56, 7, ink));
                 canvas.Children.Add(head);
                 var chips = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 4 };
-                chips.Children.Add(Box(26, 9, soft, r: 5));
+                chips.Children.Add(Box(26, 9, brand, r: 5));
                 chips.Children.Add(Box(26, 9, hair, r: 5));
                 chips.Children.Add(Box(26, 9, hair, r: 5));
                 canvas.Children.Add(chips);
@@ -727,7 +727,7 @@ public sealed partial class SitePage : Page
             default: // classic
                 canvas.Children.Add(Box(90, 8, ink, HorizontalAlignment.Center));
                 canvas.Children.Add(Box(50, 5, ink, HorizontalAlignment.Center));
-                canvas.Children.Add(Box(36, 10, soft, HorizontalAlignment.Center, 5));
+                canvas.Children.Add(Box(36, 10, brand, HorizontalAlignment.Center, 5));
                 var cards = new StackPanel
                 {
                     Orientation = Orientation.Horizontal,
@@ -937,7 +937,7 @@ public sealed partial class SitePage : Page
     // What the preview should show for a field — the value in the box, before it's saved.
     string Live(string key) => _live.TryGetValue(key, out var v) ? v : J.S(_values, key);
 
-    static void AutomationProperties(UIElement el, string name)
+    static void SetAccessibleName(UIElement el, string name)
     {
         Microsoft.UI.Xaml.Automation.AutomationProperties.SetName(el, name);
     }
@@ -1143,8 +1143,7 @@ public sealed partial class SitePage : Page
                 // Before the first build the checklist depends on the logo, so it's reloaded.
                 if (field is "logo" && !Built)
                 {
-                    var st = await Api.Raw(HttpMethod.Get, "/site");
-                    _status = st;
+                    _status = await Api.Raw(HttpMethod.Get, "/site");
                     Render();
                 }
                 else
