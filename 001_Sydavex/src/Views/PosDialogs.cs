@@ -166,7 +166,7 @@ public static class PosDialogs
                     // four smallest distinct round-ups.
                     if (quick.Children.Count >= 4) break;
                     // Small balances round up to the same total for several note sizes. For
-                    // example, r = 3 gives 5 for the 1, 5 and then 10 for the 2 and 10. Duplicates
+                    // example, r = 7 gives 10 for both the 5 and the 10 note. Duplicates
                     // are skipped so each button shows a distinct amount.
                     if (quick.Children.OfType<Button>().Any(b => (long)b.Tag == t)) continue;
                     var b = new Button { Content = Fmt.Money(t), Tag = t, Style = (Style)Application.Current.Resources["GhostPill"], MinHeight = 36 };

@@ -39,7 +39,7 @@ public sealed partial class PosPage : Page
                 Active = J.I(c, "active"),
             }).ToList();
         }
-        catch (OperationCanceledException) { return; }                // زنگ بعدی جمع کرده
+        catch (OperationCanceledException) { return; }                // جستجوی تازه‌تر این را لغو کرد
         catch (Exception ex) when (ex is OfflineException or ApiException) { hits = LocalHits(q); }
         // The search token alone is not enough: a newer query may already be typed into the box
         // while this request still holds a live token, so the query is compared too, and a stale

@@ -217,8 +217,8 @@ public sealed partial class PosPage : Page
         public void ProcessBindings(global::System.Object item, int itemIndex, int phase, out int nextPhase)
         {
             nextPhase = -1;
-            // Phase 0 is the first pass for a container. Later phases reuse the root set here and
-            // only call Update_ with their own phase bit.
+            // Phase 0 is the first pass for a container. Later phases skip this block and only call
+            // Update_ with their own phase bit.
             if (phase == 0) 
             {
                 nextPhase = -1;
@@ -747,8 +747,8 @@ public sealed partial class PosPage : Page
         {
             if((phase & (NOT_PHASED | (1 << 0))) != 0)
             {
-                // The collected-root case is checked twice because Target can change between
-                // reads. The setter receives the second read.
+                // Target is read twice: once for the null check and again for the setter, so the
+                // second read is not itself checked.
                 if (this.obj45.Target as global::Microsoft.UI.Xaml.Controls.Grid != null)
                 {
                     XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_Panel_Background(this.obj45.Target as global::Microsoft.UI.Xaml.Controls.Grid, obj, null);

@@ -40,8 +40,8 @@ public sealed partial class PosPage
         }
 
         /// <summary>
-        /// Listeners on the old root are dropped before the new root is taken; a null root leaves
-        /// no root set and reports false.
+        /// Listeners on the old root are dropped before the new root is taken; a null root keeps
+        /// the previous root and reports false.
         /// </summary>
         public bool SetDataRoot(object newDataRoot)
         {

@@ -470,7 +470,8 @@ public static class Specs
         Open = async (page, r) =>
         {
             // The list reloads only when the map dialog returns a result. A dialog closed with
-            // null leaves the rows as they were. The on_map action never reloads.
+            // null leaves the rows as they were. The on_map action reloads anyway, as every row
+            // action does through ResourcePage.Run.
             if (await AddressMapDialog.Show(page.XamlRoot, r, _reviewCenter) is not null)
                 await page.Reload();
         },
