@@ -1,5 +1,5 @@
 // Generated part of PosPage.xaml: committed because the XAML compiler can't run on Linux (see README).
-// Its x:Bind output is split: PosPage.5.xaml.cs (templates 35, 40, 45, 89) and PosPage.7.xaml.cs (the page's bindings).
+// Its x:Bind output is split: PosPage.TemplateBindings.xaml.cs (templates 35, 40, 45, 89) and PosPage.PageBindings.xaml.cs (the page's bindings).
 namespace Sydavex.Views;
 
 partial class PosPage :
