@@ -124,8 +124,7 @@ public sealed partial class SettingsPage : Page
     JsonObject _values = [];
     string _section = "store";
     readonly Dictionary<string, RadioButton> _tabs = [];
-    Action? _terminalsUnhook;   // removes the card-terminal list's Changed handler
-    Action? _callerIdUnhook;    // removes the caller-ID status line's StatusChanged handler
+    Action? _deviceUnhook;   // removes the device section's handlers on static events
 
     public SettingsPage()
     {
@@ -178,11 +177,7 @@ public sealed partial class SettingsPage : Page
         Grid.SetRow(scroll, 2);
         _root.Children.Add(scroll);
         Content = _root;
-        Unloaded += (_, _) =>
-        {
-            _terminalsUnhook?.Invoke(); _terminalsUnhook = null;
-            _callerIdUnhook?.Invoke(); _callerIdUnhook = null;
-        };
+        Unloaded += (_, _) => { _deviceUnhook?.Invoke(); _deviceUnhook = null; };
         Loaded += async (_, _) =>
         {
             if (Session.Can("settings"))
@@ -418,6 +413,9 @@ public sealed partial class SettingsPage : Page
 
     void RenderDevice()
     {
+        // The previous render's handlers on static events are removed first, the current ones on
+        // unload.
+        _deviceUnhook?.Invoke(); _deviceUnhook = null;
         var settings = LocalSettings.Current;
         var printer = new ComboBox { Header = Loc.T("set.printer"), HorizontalAlignment = HorizontalAlignment.Stretch };
         // Placeholder as the first EMPTY-TAGGED entry: the backing-store
@@ -555,11 +553,9 @@ public sealed partial class SettingsPage : Page
             list.Children.Add(Dialogs.Caption(Loc.T("set.drivers", CardTerminals.Drivers.Count) + "  ·  " + CardTerminals.DriversDir));
         }
         Show();
-        // The previous render's handler is removed first, and the current one on unload.
-        _terminalsUnhook?.Invoke();
         void Handler() => DispatcherQueue.TryEnqueue(Show);
         CardTerminals.Changed += Handler;
-        _terminalsUnhook = () => CardTerminals.Changed -= Handler;
+        _deviceUnhook += () => CardTerminals.Changed -= Handler;
         // The toggle's own save runs after this lambda, so Detect starts before the setting is
         // written; its task is not awaited.
         var simulate = LocalToggle("terminal.simulator", s.TerminalSimulator, v => { s.TerminalSimulator = v; CardTerminals.Detect(); });
@@ -643,12 +639,11 @@ public sealed partial class SettingsPage : Page
         // The live state speaks — a port held by the
         // wrong app must not read as a device that ignores incoming calls.
         var status = Dialogs.Caption(CallerId.Status);
-        // Updated live while the page is shown; the previous render's handler is removed first,
-        // and the current one on unload, so the status event does not keep this page alive.
-        _callerIdUnhook?.Invoke();
+        // Updated live while the page is shown; unhooked by the next render or on unload, so the
+        // status event does not keep this page alive.
         void Handler() => DispatcherQueue.TryEnqueue(() => status.Text = CallerId.Status);
         CallerId.StatusChanged += Handler;
-        _callerIdUnhook = () => CallerId.StatusChanged -= Handler;
+        _deviceUnhook += () => CallerId.StatusChanged -= Handler;
         var detect = new Button { Content = Loc.T("set.detect"), Style = (Style)Application.Current.Resources["GhostPill"] };
         detect.Click += (_, _) => RefillSources();
         var test = new Button { Content = Loc.T("call.test"), Style = (Style)Application.Current.Resources["GhostPill"] };
